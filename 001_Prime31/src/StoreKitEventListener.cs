@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+public class StoreKitEventListener : MonoBehaviour
+{
+    public GameObject Send_Buyob;
+}

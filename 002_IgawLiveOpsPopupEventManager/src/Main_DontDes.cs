@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Main_DontDes : MonoBehaviour {
+
+	
+	// Use this for initialization
+	void Start () {
+		DontDestroyOnLoad(this);
+	}
+	
+}
