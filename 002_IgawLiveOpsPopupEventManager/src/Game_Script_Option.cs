@@ -90,7 +90,6 @@ public class Game_Script_Option : MonoBehaviour
         {
             UserName_String = Singleton<DataManager>.Instance.gameData.UserName + "";
         }
-        UserName_String = Singleton<DataManager>.Instance.gameData.playerName;
 
         PlayerName.text = "ID : " + UserName_String;
     }

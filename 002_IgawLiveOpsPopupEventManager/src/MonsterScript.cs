@@ -947,9 +947,9 @@ public class MonsterScript : MonoBehaviour {
 			
 			// Random.Range(0,100) here returns 0 to 99, unlike the 0 to 100 range in the magic
 			// paths. Only non-player units can be critically hit.
-			int ReRandom = Random.Range(0,100);
+			int ReRandom_Critical = Random.Range(0,100);
 
-			if(ReRandom <= Game_Script_Artipact.instance.Persent_Critical && !PlayerBool){
+			if(ReRandom_Critical <= Game_Script_Artipact.instance.Persent_Critical && !PlayerBool){
 
 				DAM_INT = DAM_INT + ((DAM_INT * Game_Script_Artipact.instance.Damage_Critical) / 100);
 

@@ -1,0 +1,171 @@
+/*
+ * The typed commands of the start, run against the engine stand-in. Every command that acts on the
+ * game runs one frame after it; wait runs frames of a thirtieth of a second (while paused, the
+ * time passes with no frames, as for an app in the background).
+ */
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+namespace Start
+{
+	public static class Commands
+	{
+		public const float FrameTime = 1f / 30f;
+		/// <summary>Where the answers and the game's log go.</summary>
+		public static TextWriter Out = Console.Out;
+		static bool paused;
+
+		/// <summary>A new game in this process: the PlayerPrefs file, the scenes, then the first scene.</summary>
+		public static void Boot(string prefsFile, bool vip = false, bool testMode = false)
+		{
+			Player.Reset();
+			Player.Output = line => Out.WriteLine(line);
+			paused = false;
+			Player.UsePrefsFile(prefsFile);
+			Scenes.Register(vip, testMode);
+			Player.LoadScene(Scenes.First);
+		}
+
+		/// <summary>Runs one command line; false once the game should stop.</summary>
+		public static bool Run(string line)
+		{
+			string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0) return true;
+			string rest = line.Trim().Substring(words[0].Length).Trim();
+			switch (words[0])
+			{
+				case "wait":
+					Wait(float.Parse(rest, CultureInfo.InvariantCulture));
+					break;
+				case "click":
+					Act(() => Click(Find(rest)));
+					break;
+				case "send":
+					Act(() => Send(words));
+					break;
+				case "tap":
+					Act(() => { GameObject go = Find(rest); if (go != null) Player.Touch(go.transform.position); });
+					break;
+				case "key":
+					Act(() => Player.PressKey(rest == "escape" ? KeyCode.Escape : KeyCode.None));
+					break;
+				case "gui":
+					Act(() => Player.PressGui(rest));
+					break;
+				case "pause":
+					Player.Pause(true);
+					paused = true;
+					break;
+				case "resume":
+					paused = false;
+					Act(() => Player.Pause(false));
+					break;
+				case "ad":
+					Player.NextAd((ShowResult)Enum.Parse(typeof(ShowResult), rest, true));
+					break;
+				case "show":
+					Show(rest);
+					break;
+				case "data":
+					Data();
+					break;
+				case "quit":
+					return false;
+				default:
+					Out.WriteLine("unknown command: " + words[0]);
+					break;
+			}
+			return !Player.QuitRequested;
+		}
+
+		static void Wait(float seconds)
+		{
+			if (paused)
+			{
+				System.Threading.Thread.Sleep(TimeSpan.FromSeconds(seconds));
+				return;
+			}
+			for (float t = 0; t < seconds - FrameTime / 2 && !Player.QuitRequested; t += FrameTime)
+				Player.Frame(FrameTime);
+		}
+
+		static void Act(Action action)
+		{
+			action();
+			if (!paused) Player.Frame(FrameTime);
+		}
+
+		static GameObject Find(string name)
+		{
+			GameObject go = Player.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy)
+				?? Player.Objects.FirstOrDefault(g => g.name == name);
+			if (go == null) Out.WriteLine("no object named " + name);
+			return go;
+		}
+
+		/// <summary>NGUI takes a tap only on a widget whose collider is on.</summary>
+		static void Click(GameObject go)
+		{
+			if (go == null) return;
+			Collider collider = go.GetComponent<Collider>();
+			if (collider != null && !collider.enabled)
+				Out.WriteLine(go.name + " is locked");
+			else
+				go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		}
+
+		static void Send(string[] words)
+		{
+			if (words.Length < 3)
+			{
+				Out.WriteLine("send needs NAME METHOD [ARG]");
+				return;
+			}
+			string[] methodAndArg = words[2].Split(' ', 2);
+			GameObject go = Find(words[1]);
+			if (go == null) return;
+			if (methodAndArg.Length == 1)
+				go.SendMessage(methodAndArg[0], SendMessageOptions.RequireReceiver);
+			else if (int.TryParse(methodAndArg[1], out int number))
+				go.SendMessage(methodAndArg[0], number);
+			else
+				go.SendMessage(methodAndArg[0], methodAndArg[1]);
+		}
+
+		/// <summary>The texts of the active labels (under the named object if given), and the GUI drawn last frame.</summary>
+		static void Show(string under)
+		{
+			Out.WriteLine("scene " + Application.loadedLevelName);
+			foreach (GameObject go in Player.Objects.Where(g => g.activeInHierarchy))
+			{
+				if (under != "" && !Under(go.transform, under)) continue;
+				UILabel label = go.GetComponent<UILabel>();
+				if (label != null && label.text != "") Out.WriteLine(go.name + ": " + label.text);
+			}
+			foreach (string gui in Player.GuiDrawn)
+				if (gui != "") Out.WriteLine("gui: " + gui);
+		}
+
+		static bool Under(Transform t, string name)
+		{
+			for (; t != null; t = t.parent)
+				if (t.gameObject.name == name) return true;
+			return false;
+		}
+
+		static void Data()
+		{
+			if (PlayerPrefsPro2.HasKey(DataManager.DATA_KEY))
+				Out.WriteLine("saved " + JsonConvert.SerializeObject(PlayerPrefsPro2.GetClass<GameData>(DataManager.DATA_KEY)));
+			else
+				Out.WriteLine("saved nothing");
+			foreach (var pref in Player.Prefs.Where(p => p.Key.All(c => c >= ' ' && c < 127)).OrderBy(p => p.Key))
+				Out.WriteLine("prefs " + pref.Key + " = " + pref.Value);
+		}
+	}
+}
