@@ -78,8 +78,8 @@ namespace Start
 
 			EffectManager effects = Blank.Object<EffectManager>(("AudioSound_", 10));
 			effects.gameObject.AddComponent<AudioSource>();
-			effects.SystemMessageOb = new GameObject[10];
-			for (int i = 0; i < 10; i++)
+			effects.SystemMessageOb = new GameObject[11];
+			for (int i = 0; i < 11; i++)
 				effects.SystemMessageOb[i] = Message<Label_Message>("SystemMessage" + i);
 			effects.System_Text_Passive = new GameObject[4];
 			for (int i = 0; i < 4; i++)
