@@ -15,7 +15,7 @@ namespace UnityEngine.Advertisements
 
 	public static class Advertisement
 	{
-		static bool initialized;
+		internal static bool initialized;
 		internal static ShowResult next = ShowResult.Finished;
 
 		public static void Initialize(string gameId, bool testMode) { initialized = true; }

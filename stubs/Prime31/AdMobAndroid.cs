@@ -12,6 +12,12 @@ namespace Prime31
 		public static string Banner { get; private set; }
 		public static int InterstitialsShown { get; private set; }
 
+		internal static void Reset()
+		{
+			Banner = null;
+			InterstitialsShown = 0;
+		}
+
 		public static void createBanner(Enum adType) { Banner = adType.ToString(); }
 		public static void destroyBanner() { Banner = null; }
 		public static void displayInterstitial() { InterstitialsShown++; }

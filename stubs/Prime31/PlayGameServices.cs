@@ -1,8 +1,8 @@
 /*
  * Stand-in for the Play Games services plug-in (a sign-in service, not rebuilt): authenticate signs
  * in at once; the leaderboard and achievement screens are only recorded; submitScore keeps the best
- * score a board and unlockAchievement the ids; snapshots are kept in memory and answer through the
- * saved, loaded and load-failed events.
+ * score a board and unlockAchievement the ids; snapshots are kept in memory and answer, on the next
+ * frame as the native side would, through the saved, loaded and load-failed events.
  */
 using System;
 using System.Collections.Generic;
@@ -25,6 +25,15 @@ namespace Prime31
 		public static event Action snapshotSavedEvent;
 		public static event Action<string> snapshotLoadedEvent;
 		public static event Action<string> snapshotLoadFailedEvent;
+
+		internal static void Reset()
+		{
+			signedIn = false;
+			Scores.Clear();
+			Achievements.Clear();
+			ScreensShown.Clear();
+			snapshots.Clear();
+		}
 
 		public static void authenticate() { signedIn = true; }
 		public static bool isSignedIn() { return signedIn; }
@@ -49,16 +58,19 @@ namespace Prime31
 		public static void saveSnapshot(string snapshotName, string data)
 		{
 			snapshots[snapshotName] = data;
-			if (snapshotSavedEvent != null) snapshotSavedEvent();
+			UnityEngine.Player.Later(() => { if (snapshotSavedEvent != null) snapshotSavedEvent(); });
 		}
 
 		public static void loadSnapshot(string snapshotName)
 		{
-			if (snapshots.TryGetValue(snapshotName, out string data))
+			UnityEngine.Player.Later(() =>
 			{
-				if (snapshotLoadedEvent != null) snapshotLoadedEvent(data);
-			}
-			else if (snapshotLoadFailedEvent != null) snapshotLoadFailedEvent("hasDataAvailable");
+				if (snapshots.TryGetValue(snapshotName, out string data))
+				{
+					if (snapshotLoadedEvent != null) snapshotLoadedEvent(data);
+				}
+				else if (snapshotLoadFailedEvent != null) snapshotLoadFailedEvent("hasDataAvailable");
+			});
 		}
 	}
 }

@@ -17,7 +17,12 @@ namespace UnityEngine
 		/// <summary>Names of the clips played since the last reset.</summary>
 		public static readonly List<string> Sounds = new List<string>();
 
+		static readonly List<Action> callbacks = new List<Action>();
+
 		internal static void Write(string line) { Output?.Invoke(line); }
+
+		/// <summary>A plug-in's answer from the native side, delivered at the start of the next frame.</summary>
+		internal static void Later(Action callback) { callbacks.Add(callback); }
 
 		public static void RegisterScene(string name, Action build) { Scene.builders[name] = build; }
 
@@ -63,12 +68,19 @@ namespace UnityEngine
 				b.Message("OnApplicationPause", paused);
 		}
 
-		/// <summary>One frame of the given length in seconds (scaled by Time.timeScale).</summary>
+		/// <summary>One frame of the given length in seconds (scaled by Time.timeScale): the plug-ins' answers, Start, Update, coroutines, LateUpdate, OnGUI, then the end of the frame.</summary>
 		public static void Frame(float seconds)
 		{
 			Time.frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
+			List<Action> answers = callbacks.ToList();
+			callbacks.Clear();
+			foreach (Action answer in answers)
+			{
+				try { answer(); }
+				catch (Exception e) { Debug.LogException(e); }
+			}
 			List<MonoBehaviour> starting;
 			while ((starting = Scene.Behaviours().Where(b => !b.started && b.enabled && b.awoken).ToList()).Count > 0)
 			{
@@ -100,18 +112,25 @@ namespace UnityEngine
 					b.Message(message);
 		}
 
-		/// <summary>Destroys every object and clears time, input and sounds, for a new game in the same process.</summary>
+		/// <summary>Destroys every object and clears time, sounds and what the plug-ins kept, for a new game in the same process.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject root in Scene.roots.ToList())
 				if (root.GetComponent<Prime31.AbstractManager>() == null) Scene.DestroyNow(root);
 			Scene.destroyQueue.Clear();
 			Scene.pendingLevel = null;
+			callbacks.Clear();
 			Time.time = 0;
 			Time.timeScale = 1f;
 			Application.quitting = false;
 			Application.targetFrameRate = -1;
 			Sounds.Clear();
+			AndroidJavaObject.Calls.Clear();
+			IgaworksUnityAOS.IgaworksUnityPluginAOS.Calls.Clear();
+			Prime31.PlayGameServices.Reset();
+			Prime31.AdMobAndroid.Reset();
+			UnityEngine.Advertisements.Advertisement.initialized = false;
+			UnityEngine.Advertisements.Advertisement.next = UnityEngine.Advertisements.ShowResult.Finished;
 		}
 	}
 }
