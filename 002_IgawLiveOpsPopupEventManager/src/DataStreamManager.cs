@@ -41,7 +41,7 @@ public class DataStreamManager : MonoBehaviour {
 
     void GetTimeDiff()
     {
-        Time_Diffence = System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("TIME_SAVE"));
+        Time_Diffence = System.DateTime.Now - System.DateTime.Parse(PlayerPrefs.GetString("TIME_SAVE", "" + System.DateTime.Now));
         if ((int)Time_Diffence.TotalSeconds > 1)
         {
             AddedRaidTime((int)Time_Diffence.TotalSeconds);

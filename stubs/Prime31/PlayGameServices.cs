@@ -2,7 +2,7 @@
  * Stand-in for the Play Games services plug-in (a sign-in service, not rebuilt): authenticate signs
  * in at once; the leaderboard and achievement screens are only recorded; submitScore keeps the best
  * score a board and unlockAchievement the ids; snapshots are kept in memory and answer through the
- * saved, loaded and load-failed events.
+ * saved, loaded and load-failed events in the next frame, as the SDK's messages arrive.
  */
 using System;
 using System.Collections.Generic;
@@ -49,16 +49,19 @@ namespace Prime31
 		public static void saveSnapshot(string snapshotName, string data)
 		{
 			snapshots[snapshotName] = data;
-			if (snapshotSavedEvent != null) snapshotSavedEvent();
+			UnityEngine.Player.Later(() => { if (snapshotSavedEvent != null) snapshotSavedEvent(); });
 		}
 
 		public static void loadSnapshot(string snapshotName)
 		{
-			if (snapshots.TryGetValue(snapshotName, out string data))
+			UnityEngine.Player.Later(() =>
 			{
-				if (snapshotLoadedEvent != null) snapshotLoadedEvent(data);
-			}
-			else if (snapshotLoadFailedEvent != null) snapshotLoadFailedEvent("hasDataAvailable");
+				if (snapshots.TryGetValue(snapshotName, out string data))
+				{
+					if (snapshotLoadedEvent != null) snapshotLoadedEvent(data);
+				}
+				else if (snapshotLoadFailedEvent != null) snapshotLoadFailedEvent("hasDataAvailable");
+			});
 		}
 	}
 }

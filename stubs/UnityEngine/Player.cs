@@ -1,8 +1,9 @@
 /*
  * Host side of the engine stand-in (not Unity API): what the start and the tests drive it with.
- * It registers scene builders, loads a scene, runs frames (Start, Update, coroutines, LateUpdate,
- * OnGUI, then destructions and the scene change), presses a key or a GUI button or puts a finger
- * down for the next frame, sends OnApplicationPause, and names the PlayerPrefs file.
+ * It registers scene builders, loads a scene, runs frames (answers of outside services, Start,
+ * Update, coroutines, LateUpdate, OnGUI, then destructions and the scene change), presses a key or
+ * a GUI button or puts a finger down for the next frame, sends OnApplicationPause, and names the
+ * PlayerPrefs file.
  */
 using System;
 using System.Collections.Generic;
@@ -18,6 +19,11 @@ namespace UnityEngine
 		public static readonly List<string> Sounds = new List<string>();
 
 		internal static void Write(string line) { Output?.Invoke(line); }
+
+		static readonly List<Action> later = new List<Action>();
+
+		/// <summary>Runs an answer of an outside service at the start of the next frame.</summary>
+		internal static void Later(Action answer) { later.Add(answer); }
 
 		public static void RegisterScene(string name, Action build) { Scene.builders[name] = build; }
 
@@ -67,6 +73,9 @@ namespace UnityEngine
 		public static void Frame(float seconds)
 		{
 			Time.frameCount++;
+			List<Action> answers = later.ToList();
+			later.Clear();
+			answers.ForEach(a => a());
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
 			List<MonoBehaviour> starting;
@@ -107,6 +116,7 @@ namespace UnityEngine
 				if (root.GetComponent<Prime31.AbstractManager>() == null) Scene.DestroyNow(root);
 			Scene.destroyQueue.Clear();
 			Scene.pendingLevel = null;
+			later.Clear();
 			Time.time = 0;
 			Time.timeScale = 1f;
 			Application.quitting = false;
