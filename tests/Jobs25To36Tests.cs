@@ -79,6 +79,7 @@ namespace Tests
 		{
 			PlayGameServices.ScreensShown.Clear();
 			PlayGameServices.Achievements.Clear();
+			PlayGameServices.Scores.Clear();
 			((Dictionary<string, string>)typeof(PlayGameServices).GetField("snapshots", BindingFlags.NonPublic | BindingFlags.Static)
 				.GetValue(null)).Remove("USERDATA_GHS");
 			Game("send WORLDSCORE showleaderboard", "send Game_Script_Option toachieve", "send Game_Script_Option toload", "wait 0.1");
