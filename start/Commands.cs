@@ -7,6 +7,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -40,7 +41,8 @@ namespace Start
 			switch (words[0])
 			{
 				case "wait":
-					Wait(float.Parse(rest, CultureInfo.InvariantCulture));
+					if (float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) Wait(seconds);
+					else Out.WriteLine("wait needs seconds");
 					break;
 				case "click":
 					Act(() => Click(Find(rest)));
@@ -66,7 +68,8 @@ namespace Start
 					Act(() => Player.Pause(false));
 					break;
 				case "ad":
-					Player.NextAd((ShowResult)Enum.Parse(typeof(ShowResult), rest, true));
+					if (Enum.TryParse(rest, true, out ShowResult result)) Player.NextAd(result);
+					else Out.WriteLine("ad needs finished, skipped or failed");
 					break;
 				case "show":
 					Show(rest);
@@ -108,6 +111,17 @@ namespace Start
 			return go;
 		}
 
+		/// <summary>Whether a script on the object has a method of that name taking an int; if not, the argument goes as text.</summary>
+		static bool Takes(GameObject go, string method)
+		{
+			foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>())
+				for (Type t = script.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+					if (t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.Any(m => m.Name == method && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(int)))
+						return true;
+			return false;
+		}
+
 		/// <summary>NGUI takes a tap only on a widget whose collider is on.</summary>
 		static void Click(GameObject go)
 		{
@@ -129,12 +143,19 @@ namespace Start
 			string[] methodAndArg = words[2].Split(' ', 2);
 			GameObject go = Find(words[1]);
 			if (go == null) return;
-			if (methodAndArg.Length == 1)
-				go.SendMessage(methodAndArg[0], SendMessageOptions.RequireReceiver);
-			else if (int.TryParse(methodAndArg[1], out int number))
-				go.SendMessage(methodAndArg[0], number);
-			else
-				go.SendMessage(methodAndArg[0], methodAndArg[1]);
+			try
+			{
+				if (methodAndArg.Length == 1)
+					go.SendMessage(methodAndArg[0]);
+				else if (int.TryParse(methodAndArg[1], out int number) && Takes(go, methodAndArg[0]))
+					go.SendMessage(methodAndArg[0], number);
+				else
+					go.SendMessage(methodAndArg[0], methodAndArg[1]);
+			}
+			catch (MissingMethodException e)
+			{
+				Out.WriteLine(e.Message);
+			}
 		}
 
 		/// <summary>The texts of the active labels (under the named object if given), and the GUI drawn last frame.</summary>

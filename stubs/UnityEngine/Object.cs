@@ -149,6 +149,11 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		public T[] GetComponents<T>()
+		{
+			return components.Where(c => !c.destroyed).OfType<T>().ToArray();
+		}
+
 		public Component GetComponent(Type type)
 		{
 			return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
