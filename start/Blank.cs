@@ -52,7 +52,9 @@ namespace Start
 		/// <summary>An effect prefab that removes its copies after a second.</summary>
 		public static GameObject Effect(string name)
 		{
-			return Prefab<Des_Time>(name).gameObject;
+			Des_Time effect = Prefab<Des_Time>(name);
+			effect.DESTIME = 1f;
+			return effect.gameObject;
 		}
 
 		public static GameObject[] Effects(string name, int count)

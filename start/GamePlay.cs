@@ -63,7 +63,7 @@ namespace Start
 
 			Plus_Script plus = Blank.Object<Plus_Script>();
 			plus.UI_SP_BUY = Blank.Prefab<Sp_Popup_ob>("Sp_Popup_ob").gameObject;
-			Blank.Add<Des_Time>(plus.UI_SP_BUY).DESTIME = 2f;
+			Blank.Add<Des_This_Btn>(plus.UI_SP_BUY).DESTIME = 3f;
 			for (int hero = 0; hero < 5; hero++)
 				for (int numb = 0; numb < 4; numb++)
 					Button<Btn_Speacial>(plus.INVEN_Speacial[hero], b => { b.Type_ = hero; b.Numb = numb; });

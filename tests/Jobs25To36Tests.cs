@@ -303,15 +303,13 @@ namespace Tests
 			Play.Run("wait 5", "click Button_ToUpgrade", "wait 0.1", "click Button_ToScene", "wait 0.1");
 			Assert.Equal("Loading", Application.loadedLevelName);
 
-			GameObject button = new GameObject("Des_This_Btn");
-			button.AddComponent<Des_This_Btn>().DESTIME = 5f;
-			GameObject timed = new GameObject("Timed");
-			timed.AddComponent<Des_Time>().DESTIME = 1f;
-			Play.Run("send Des_This_Btn Des_this_button", "wait 0.5");
-			Assert.DoesNotContain(button, Player.Objects);
-			Assert.Contains(timed, Player.Objects);
-			Play.Run("wait 1");
-			Assert.DoesNotContain(timed, Player.Objects);
+			Play.Run("wait 5", "send Game_Script_UI tox_help");
+			Game_Script.instance.HONER = 100;
+			Play.Run("send Plus_Script Buy_Openability", "send Plus_Script Buy_Openability", "send Sp_Popup_ob(Clone) Des_this_button");
+			Assert.Single(Player.Objects, o => o.name == "Sp_Popup_ob(Clone)");
+			Assert.Contains(Player.Objects, o => o.name == "SystemMessage9(Clone)" || o.name.StartsWith("UI_EFFECT"));
+			Play.Run("wait 3");
+			Assert.DoesNotContain(Player.Objects, o => o.name == "Sp_Popup_ob(Clone)" || o.name.StartsWith("UI_EFFECT"));
 		}
 
 		[Fact]
