@@ -114,7 +114,7 @@ namespace Start
 			labelPlus.String_Back = " :";
 			Language_Set_Csv_Mix labelMix = Label<Language_Set_Csv_Mix>();
 			labelMix.CSVNUM_1 = 58;
-			labelMix.String_Middle = " 30";
+			labelMix.String_Middle = "30";
 			labelMix.CSVNUM_2 = 249;
 			Label<Language2_Set_Csv_Plus>().CSVNUM = 1;
 			Blank.Object<ItemManager>();

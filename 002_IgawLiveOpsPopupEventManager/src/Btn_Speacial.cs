@@ -140,7 +140,7 @@ public class Btn_Speacial : MonoBehaviour
 
 
         // 맥스 레벨 만족 못했을 시
-        if (SetLvNumb <= DataBaseScript.instance.MAX_SPEACIAL_LV)
+        if (SetLvNumb < DataBaseScript.instance.MAX_SPEACIAL_LV)
         {
             if (UnlockNumb)
             {
@@ -162,7 +162,7 @@ public class Btn_Speacial : MonoBehaviour
         }
         else
         {
-            // Past max, the entry always looks unlocked, whatever its _bool flag holds.
+            // At max level, the entry always looks unlocked, whatever its _bool flag holds.
             Sprite_Flame.color = Color.magenta;
             OB_LOCK.SetActive(false);
             OB_LOCK_IMG.SetActive(false);

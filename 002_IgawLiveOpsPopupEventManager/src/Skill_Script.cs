@@ -99,7 +99,7 @@ public class Skill_Script : MonoBehaviour
 				break;
 
             case SKILLTYPE.TAUNTHEAL:
-                TauntAll();
+                Taunt_Heal();
                 break;
         }
     }
