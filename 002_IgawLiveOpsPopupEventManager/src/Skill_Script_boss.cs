@@ -76,8 +76,8 @@ public class Skill_Script_boss : MonoBehaviour
     // 스킬 종류에 따른분류.
     void SetSkill()
     {
-        // TAUNTALL and TAUNTHEAL both route to TauntAll, which passes a duration and the casting
-        // hero.
+        // TAUNTALL routes to TauntAll, which passes a duration and the casting hero; TAUNTHEAL to
+        // Taunt_Heal, which also heals the caster.
         switch (Skill_Type)
         {
             case SKILLTYPE.NORMALATTACK:
@@ -101,7 +101,7 @@ public class Skill_Script_boss : MonoBehaviour
                 break;
 
             case SKILLTYPE.TAUNTHEAL:
-                TauntAll();
+                Taunt_Heal();
                 break;
         }
     }
