@@ -42,7 +42,7 @@ namespace Start
 			game.Enemy_Data = Enumerable.Range(0, 5).Select(i => new Game_Script.MonsterClass()).ToArray();
 			Blank.Fill(game, ("UI_POPUP", 12), ("Label_Infor", 6));
 
-			Blank.Object<Game_Script_UI>(("UI_INVEN_ALL", 6), ("UI_INVEN_ALL_HERO", 3), ("Sprite_Inven_HeroPlus_Background", 3),
+			Game_Script_UI ui = Blank.Object<Game_Script_UI>(("UI_INVEN_ALL", 6), ("UI_INVEN_ALL_HERO", 3), ("Sprite_Inven_HeroPlus_Background", 3),
 				("UI_INVEN_ALL_QUEST", 2), ("Sprite_Inven_Quest_Background", 2), ("UI_INVEN", 6), ("Sprite_Inven_Background", 6),
 				("UI_INVEN_HERO", 4), ("Sprite_Inven_Hero_Background", 4), ("UI_INVEN_SHOP", 5), ("Sprite_Inven_Shop_Background", 5),
 				("UI_INVEN_POWER", 2), ("Sprite_Inven_Power_Background", 2), ("UI_INVEN_ARTIPACT", 2), ("Sprite_Inven_Artipact_Background", 2),
@@ -52,7 +52,8 @@ namespace Start
 			option.URL_FACEBOOK = "https://www.facebook.com/";
 			option.URL_COMMU = "https://cafe.naver.com/";
 			option.URL_NAVER = "https://game.naver.com/";
-			Blank.Object<Game_Script_Armor>();
+			Game_Script_Armor armor = Blank.Object<Game_Script_Armor>();
+			armor.PlayerAnimator = heroes.Select(h => h.Mon_Ani_Img).ToArray();
 			Game_Script_Artipact artipact = Blank.Object<Game_Script_Artipact>(("Label_Artipact_Name", 18), ("Label_Artipact_Text", 18),
 				("Label_Artipact_Value", 18), ("Label_Artipact_Lv", 18), ("Label_Artipact_Price", 18), ("Sprite_Artipact_Btn_Alpha", 18),
 				("Btn_Upgrade_Artipact", 18), ("Btn_Upgrade_Artipact_Lock", 18));
@@ -69,7 +70,8 @@ namespace Start
 					Button<Btn_Speacial>(plus.INVEN_Speacial[hero], b => { b.Type_ = hero; b.Numb = numb; });
 			Button<Btn_Open_Ability>(plus.gameObject, b => { });
 			Blank.Object<Sp_Popup_ob>();
-			Blank.Object<Infor_Ability>(("Label_Infor", 13));
+			Blank.Add<Infor_Ability>(Blank.Child(game.UI_POPUP[9], "Infor_Ability"), ("Label_Infor", 13));
+			game.UI_POPUP[9].SetActive(false);
 
 			Potion_Script potion = new GameObject("Potion_Script").AddComponent<Potion_Script>();
 			potion.PlayerSc = heroes;
@@ -91,7 +93,10 @@ namespace Start
 			for (int i = 0; i < 3; i++)
 				Button<Btn_Maxup>(maxup.MAXUP_ALL, b => b.Numb = i);
 			for (int i = 0; i < 5; i++)
-				Button<SetGradeStar>(null, b => { b.HeroNum = i; b.HeroArmorStar = true; });
+			{
+				armor.Ob_HeroArmor_Star[i] = Button<SetGradeStar>(armor.gameObject, b => { b.HeroNum = i; b.HeroArmorStar = true; }).gameObject;
+				armor.Ob_HeroArmor_Star_next[i] = Button<SetGradeStar>(armor.gameObject, b => { b.HeroNum = i; b.HeroArmorStar = b.Hero_Next = true; }).gameObject;
+			}
 
 			Tapjoy_Script tapjoy = Blank.Object<Tapjoy_Script>();
 			Blank.Object<Prime31.TapjoyEventListener>().SendOb = tapjoy.gameObject;
@@ -102,7 +107,7 @@ namespace Start
 			Blank.Object<InGameBgm>().gameObject.AddComponent<AudioSource>();
 			Blank.Object<FullAD_Ingame>();
 			Blank.Object<Shop_Script_InGame>();
-			Blank.Object<UADS_Label>();
+			Blank.Add<UADS_Label>(Blank.Child(ui.UI_INVEN[4], "UADS_Label"));
 			Blank.Object<Button_ToShop>();
 			Blank.Object<Button_ToUpgrade>();
 			Blank.Object<WORLDSCORE>();
