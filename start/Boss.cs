@@ -14,15 +14,9 @@ namespace Start
 			Camera();
 			ObjectManager(true);
 			Effects();
-			GameObject playerAll = new GameObject("PlayerOb_All");
-			GameObject enemyAll = new GameObject("EnemyOb_All");
-			MonsterScript_bossmode[] heroes = Enumerable.Range(0, 5).Select(i => Unit<MonsterScript_bossmode>(playerAll, true, i)).ToArray();
-			MonsterScript_bossmode[] enemies = Enumerable.Range(0, 5).Select(i => Unit<MonsterScript_bossmode>(enemyAll, false, i)).ToArray();
-
-			GameObject map = new GameObject("OB_MAP");
-			GameObject ground = Blank.Child(map, "GroundTile");
-			ground.AddComponent<SpriteRenderer>();
-			Blank.Add<GroundTile>(ground, ("SpriteTile", 10)).bool_bossmode = true;
+			MonsterScript_bossmode[] heroes = Side<MonsterScript_bossmode>(true);
+			MonsterScript_bossmode[] enemies = Side<MonsterScript_bossmode>(false);
+			GameObject map = Map(true);
 
 			Potion_Boss_Script potion = new GameObject("Potion_Boss_Script").AddComponent<Potion_Boss_Script>();
 			potion.PlayerSc = heroes;
@@ -35,8 +29,8 @@ namespace Start
 			game.ATTIME = 100;
 			game.PLAYEROB = heroes.Select(h => h.gameObject).ToArray();
 			game.ENEMYOB = enemies.Select(e => e.gameObject).ToArray();
-			game.PlayerOb_All = playerAll;
-			game.EnemyOb_All = enemyAll;
+			game.PlayerOb_All = heroes[0].transform.parent.gameObject;
+			game.EnemyOb_All = enemies[0].transform.parent.gameObject;
 			game.OB_MAP = map;
 			game.Player_Data = Enumerable.Range(0, 5).Select(i => new Gamescript_Boss.MonsterClass { MonsterNum = i + 1 }).ToArray();
 			game.Enemy_Data = Enumerable.Range(0, 5).Select(i => new Gamescript_Boss.MonsterClass()).ToArray();

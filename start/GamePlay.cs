@@ -13,10 +13,8 @@ namespace Start
 		static void BuildGamePlay()
 		{
 			Camera();
-			GameObject playerAll = new GameObject("PlayerOb_All");
-			GameObject enemyAll = new GameObject("EnemyOb_All");
-			MonsterScript[] heroes = Enumerable.Range(0, 5).Select(i => Unit<MonsterScript>(playerAll, true, i)).ToArray();
-			MonsterScript[] enemies = Enumerable.Range(0, 5).Select(i => Unit<MonsterScript>(enemyAll, false, i)).ToArray();
+			MonsterScript[] heroes = Side<MonsterScript>(true);
+			MonsterScript[] enemies = Side<MonsterScript>(false);
 
 			GameObject chest = new GameObject("Chest");
 			chest.tag = "CHEST";
@@ -24,19 +22,14 @@ namespace Start
 			chest.AddComponent<Collider2D>();
 			Item_Chest itemChest = Blank.Add<Item_Chest>(chest);
 
-			GameObject map = new GameObject("OB_MAP");
-			GameObject ground = Blank.Child(map, "GroundTile");
-			ground.AddComponent<SpriteRenderer>();
-			Blank.Add<GroundTile>(ground, ("SpriteTile", 10));
-
 			Game_Script game = new GameObject("Game_Script").AddComponent<Game_Script>();
 			game.TestMode = TestMode;
 			game.ATTIME = 100;
 			game.PLAYEROB = heroes.Select(h => h.gameObject).ToArray();
 			game.ENEMYOB = enemies.Select(e => e.gameObject).ToArray();
-			game.PlayerOb_All = playerAll;
-			game.EnemyOb_All = enemyAll;
-			game.OB_MAP = map;
+			game.PlayerOb_All = heroes[0].transform.parent.gameObject;
+			game.EnemyOb_All = enemies[0].transform.parent.gameObject;
+			game.OB_MAP = Map(false);
 			game.ChestOb = itemChest;
 			game.Player_Data = Enumerable.Range(0, 5).Select(i => new Game_Script.MonsterClass { MonsterNum = i + 1 }).ToArray();
 			game.Enemy_Data = Enumerable.Range(0, 5).Select(i => new Game_Script.MonsterClass()).ToArray();
@@ -164,6 +157,23 @@ namespace Start
 				skill.AddComponent<Des_Time>().DESTIME = 1f;
 				return skill;
 			}).ToArray();
+		}
+
+		/// <summary>The five fighters of a side under PlayerOb_All or EnemyOb_All.</summary>
+		static T[] Side<T>(bool player) where T : Component
+		{
+			GameObject all = new GameObject(player ? "PlayerOb_All" : "EnemyOb_All");
+			return Enumerable.Range(0, 5).Select(i => Unit<T>(all, player, i)).ToArray();
+		}
+
+		/// <summary>The map, with the ground tile that follows the stage or the dungeon.</summary>
+		static GameObject Map(bool boss)
+		{
+			GameObject map = new GameObject("OB_MAP");
+			GameObject ground = Blank.Child(map, "GroundTile");
+			ground.AddComponent<SpriteRenderer>();
+			Blank.Add<GroundTile>(ground, ("SpriteTile", 10)).bool_bossmode = boss;
+			return map;
 		}
 
 		/// <summary>One fighter: tagged, with a collider to tap, its level digits and its bars.</summary>
