@@ -158,7 +158,7 @@ namespace Start
 			}
 		}
 
-		/// <summary>The texts of the active labels (under the named object if given), and the GUI drawn last frame.</summary>
+		/// <summary>The texts of the active labels under the named object, or all of them and the GUI drawn last frame.</summary>
 		static void Show(string under)
 		{
 			Out.WriteLine("scene " + Application.loadedLevelName);
@@ -168,8 +168,9 @@ namespace Start
 				UILabel label = go.GetComponent<UILabel>();
 				if (label != null && label.text != "") Out.WriteLine(go.name + ": " + label.text);
 			}
-			foreach (string gui in Player.GuiDrawn)
-				if (gui != "") Out.WriteLine("gui: " + gui);
+			if (under == "")
+				foreach (string gui in Player.GuiDrawn)
+					if (gui != "") Out.WriteLine("gui: " + gui);
 		}
 
 		static bool Under(Transform t, string name)
