@@ -16,12 +16,6 @@ namespace Tests
 		static MonsterScript Hero(int i) { return Unit("Hero" + i); }
 		static MonsterScript Enemy(int i) { return Unit("Enemy" + i); }
 
-		/// <summary>A new game in GamePlay with the help screen closed.</summary>
-		static string NewGame(params string[] more)
-		{
-			return Play.Boot(Play.NewPrefs(), new[] { "wait 5", "send Game_Script_UI tox_help" }.Concat(more).ToArray());
-		}
-
 		/// <summary>Stops every gauge, gives the monsters 1000 HP and turns critical hits off, so amounts are exact.</summary>
 		static void Hold()
 		{
@@ -66,7 +60,7 @@ namespace Tests
 		[Fact]
 		public void LanguageButtonReloadsTheLabelsInTheChosenColumnAndFont()
 		{
-			string english = NewGame("show");
+			string english = Play.NewGame("show");
 			Assert.Contains("Language_Set_Csv: Tower", english);
 			Assert.Contains("Language_Set_Csv_Mix: Opens at floor 30F", english);
 			DataTableManager.Instance.refLanguage[185].CN = "Tower CN";
@@ -110,7 +104,7 @@ namespace Tests
 		[Fact]
 		public void WavesClearTheTenthBringsTheBossAndAWipeGoesBackToTheTensStart()
 		{
-			NewGame("wait 0.1");
+			Play.NewGame("wait 0.1");
 			Play.Run("wait 4");
 			Assert.Contains(Enumerable.Range(1, 3), i => Enemy(i).HP < Enemy(i).MaxHP);
 			MonsterScript hurt = Enumerable.Range(1, 3).Select(Enemy).First(e => e.HP < e.MaxHP);
@@ -142,7 +136,7 @@ namespace Tests
 		[Fact]
 		public void KillsPayCoinsOrGoldAtOnceBonesAndTheCountOnce()
 		{
-			NewGame("wait 0.1");
+			Play.NewGame("wait 0.1");
 			int bat = Enemy(2).GOLD, slime = Enemy(1).GOLD;
 			double gold = Game.GOLD;
 
@@ -161,7 +155,7 @@ namespace Tests
 		[Fact]
 		public void ChestOpensOnceOnATapAndItsDropsPay()
 		{
-			NewGame("wait 0.1", "send Hero4 HIT 100");
+			Play.NewGame("wait 0.1", "send Hero4 HIT 100");
 			Game_Script.Game_State = 9;
 			Game.ChestOb.gameObject.SetActive(true);
 			Game.ChestOb.Open = false;
@@ -178,7 +172,7 @@ namespace Tests
 		[Fact]
 		public void TapsTargetAnEnemyCastAHerosSkillAndOpenADeadHerosRecovery()
 		{
-			NewGame("wait 0.1", "tap Enemy2");
+			Play.NewGame("wait 0.1", "tap Enemy2");
 			Assert.True(Game.Targetting);
 			Assert.Equal(2, Game.TargettingNum);
 			Assert.True(Game.Sprite_Select[2].activeSelf);
@@ -207,7 +201,7 @@ namespace Tests
 		[Fact]
 		public void EachSkillHitsHealsOrTauntsAsItsTypeSays()
 		{
-			NewGame("wait 0.1");
+			Play.NewGame("wait 0.1");
 			Hold();
 			Play.Run("wait 21");
 			for (int i = 0; i < 5; i++) Hero(i).HP = Hero(i).MaxHP / 2;
@@ -242,7 +236,7 @@ namespace Tests
 		[Fact]
 		public void AutoSkillCastsByItselfOnlyWithTheNoAdsPack()
 		{
-			NewGame("send Game_Script_Option autoskill 2");
+			Play.NewGame("send Game_Script_Option autoskill 2");
 			Assert.Equal(0, PlayerPrefs.GetInt("SKILL_AUTO_3"));
 
 			Saved.INAPP[4] = 1;
@@ -257,7 +251,7 @@ namespace Tests
 		[Fact]
 		public void RecoveryRevivesADeadHeroOnlyForASoulStone()
 		{
-			NewGame("wait 0.1", "send Hero1 HIT 99999", "tap Hero1", "send Game_Script recoveryend");
+			Play.NewGame("wait 0.1", "send Hero1 HIT 99999", "tap Hero1", "send Game_Script recoveryend");
 			Assert.True(Hero(1).Death_Bool);
 			Assert.Equal(1, Game.Popup_State);
 			Assert.Equal(0.35f, Game.Sprite_Recovery_Btn.alpha);
@@ -274,7 +268,7 @@ namespace Tests
 		[Fact]
 		public void PotionHealsAHurtLivingHeroAndTheBarsFollow()
 		{
-			NewGame("wait 0.1", "send Game_Script_UI Select_Top_Hero 3");
+			Play.NewGame("wait 0.1", "send Game_Script_UI Select_Top_Hero 3");
 			Hold();
 			Potion_Script potions = Potion_Script.instance;
 			Play.Run("send Hero0 HIT 60", "send Potion_Script eat_potion 0");
@@ -300,7 +294,7 @@ namespace Tests
 		[Fact]
 		public void UpgradeHeroSpendsGoldAndRefreshesTheHeroList()
 		{
-			NewGame("send Game_Script Upgrade_Hero 0");
+			Play.NewGame("send Game_Script Upgrade_Hero 0");
 			Assert.Equal(0, Saved.HeroLv[0]);
 
 			Game.GOLD = 100;
@@ -322,7 +316,7 @@ namespace Tests
 		[Fact]
 		public void PlusSpendsKeysOnTheChosenHeroAndTheThirdRaisesDamage()
 		{
-			NewGame("send Game_Script_UI tocharinfor 2", "send Plus_Script upgrade_plus");
+			Play.NewGame("send Game_Script_UI tocharinfor 2", "send Plus_Script upgrade_plus");
 			Assert.Equal(0, Saved.HeroPlus[2]);
 			Assert.Equal("Mage", Plus_Script.instance.Label_Name.text);
 
@@ -346,7 +340,7 @@ namespace Tests
 		[Fact]
 		public void SpecialAbilityOpensForHonorLevelsToTheMaxAndWorksInBattle()
 		{
-			NewGame("send Game_Script_UI tocharinfor 0", "send Game_Script_UI Select_Top_plus 1", "send Plus_Script Buy_Openability");
+			Play.NewGame("send Game_Script_UI tocharinfor 0", "send Game_Script_UI Select_Top_plus 1", "send Plus_Script Buy_Openability");
 			Assert.DoesNotContain(true, Saved.Sp_1_bool);
 			Btn_Open_Ability open = Object.FindObjectOfType<Btn_Open_Ability>();
 			Assert.Equal("10", open.Label_Price.text);

@@ -13,12 +13,6 @@ namespace Tests
 	{
 		static GameData Data { get { return Singleton<DataManager>.Instance.gameData; } }
 
-		/// <summary>A new game in GamePlay with the help screen closed, then the commands.</summary>
-		static string Game(params string[] commands)
-		{
-			return Play.Boot(Play.NewPrefs(), new[] { "wait 5", "send Game_Script_UI tox_help" }.Concat(commands).ToArray());
-		}
-
 		static string Build(bool vip, bool testMode, params string[] commands)
 		{
 			StringWriter output = new StringWriter();
@@ -35,7 +29,7 @@ namespace Tests
 		[Fact]
 		public void OptionsSwitchTheirPrefsIconsFrameRateAndBannerOpenLinksAndExit()
 		{
-			string output = Game("send Game_Script_Option BTN_EFFECT", "send Game_Script_Option BTN_BGM", "send Game_Script_Option BTN_DAMAGE_TEXT",
+			string output = Play.NewGame("send Game_Script_Option BTN_EFFECT", "send Game_Script_Option BTN_BGM", "send Game_Script_Option BTN_DAMAGE_TEXT",
 				"send Game_Script_Option BTN_GOLD_OBJECT", "send Game_Script_Option BTN_GLOW_OBJECT", "send Game_Script_Option BTN_toFPS 1",
 				"send Game_Script_Option BTN_ADSBANNER", "send Game_Script_Option tofacebook", "send Game_Script_Option toreview",
 				"send Game_Script_Option autoskill 0");
@@ -67,7 +61,7 @@ namespace Tests
 		[Fact]
 		public void TheBannerTypeChangesFourTimesAScreenAtMost()
 		{
-			Game("send Game_Script_Option BTN_ADSBANNER", "send Game_Script_Option BTN_ADSBANNER", "send Game_Script_Option BTN_ADSBANNER",
+			Play.NewGame("send Game_Script_Option BTN_ADSBANNER", "send Game_Script_Option BTN_ADSBANNER", "send Game_Script_Option BTN_ADSBANNER",
 				"send Game_Script_Option BTN_ADSBANNER", "send Game_Script_Option BTN_ADSBANNER");
 
 			Assert.Equal(0, PlayerPrefs.GetInt("ADS_BANNER"));
@@ -77,7 +71,7 @@ namespace Tests
 		[Fact]
 		public void PlayGamesShowsScreensSendsScoresAndAchievementsAndAnswersCloudSaveAndLoad()
 		{
-			Game("send WORLDSCORE showleaderboard", "send Game_Script_Option toachieve", "send Game_Script_Option toload", "wait 0.1");
+			Play.NewGame("send WORLDSCORE showleaderboard", "send Game_Script_Option toachieve", "send Game_Script_Option toload", "wait 0.1");
 
 			Assert.True(PlayGameServices.isSignedIn());
 			Assert.Equal(new[] { "leaderboards", "achievements" }, PlayGameServices.ScreensShown);
@@ -102,7 +96,7 @@ namespace Tests
 		[Fact]
 		public void SignedOutPlayGamesButtonsSignInInsteadOfActing()
 		{
-			Game();
+			Play.NewGame();
 			PlayGameServices.ScreensShown.Clear();
 			SignedOut("send WORLDSCORE ShowAchieve");
 			SignedOut("send Game_Script_Option toleader");
@@ -117,7 +111,7 @@ namespace Tests
 		[Fact]
 		public void ADungeonSpendsATicketAndGoesToTheBossSceneAndTicketsRegrow()
 		{
-			Game("send Game_Script_UI Select_Bot 2");
+			Play.NewGame("send Game_Script_UI Select_Bot 2");
 			Assert.Equal("1", Object.FindObjectOfType<Dungeon_Script>().Label_Ticket.text);
 			Btn_Dungeon[] buttons = Player.Objects.Select(o => o.GetComponent<Btn_Dungeon>()).Where(b => b != null).ToArray();
 			Assert.True(buttons.Single(b => b.Numb == 1 && b.Dungeon_Numb == 1).OB_UPGRADE.activeSelf);
@@ -145,7 +139,7 @@ namespace Tests
 		public void ABossWinPaysMaterialsRecordsTheClearAndPaysTwiceAfterAFinishedVideo()
 		{
 			PlayGameServices.Scores.Clear();
-			Game("send Dungeon_Script enter_d_1 1", "wait 7.5", "send Potion_Boss_Script eat_potion 4");
+			Play.NewGame("send Dungeon_Script enter_d_1 1", "wait 7.5", "send Potion_Boss_Script eat_potion 4");
 			// No potion: nothing is drunk.
 			Assert.Equal(0, Gamescript_Boss.instance.POTION);
 			Assert.Equal(0, Gamescript_Boss.instance.Game_State);
@@ -166,7 +160,7 @@ namespace Tests
 		[Fact]
 		public void ABossLossSavesPotionsAndPauseRecoveryAndExitWork()
 		{
-			Game();
+			Play.NewGame();
 			Game_Script.instance.POTION = 2;
 			Play.Run("send Dungeon_Script enter_d_5 10", "wait 7", "send Gamescript_Boss topause");
 			Gamescript_Boss boss = Gamescript_Boss.instance;
@@ -202,7 +196,7 @@ namespace Tests
 		[Fact]
 		public void PausingSavesTheTimeAndResumingShortensTheTicketWait()
 		{
-			string output = Game("send Game_Script_UI Select_Bot 2", "pause");
+			string output = Play.NewGame("send Game_Script_UI Select_Bot 2", "pause");
 			Assert.DoesNotContain("exception", output);
 			Assert.True(PlayerPrefs.HasKey("TIME_SAVE"));
 
@@ -222,7 +216,7 @@ namespace Tests
 		[Fact]
 		public void SoundEffectsPlayAndAreAllSilentWhenSwitchedOff()
 		{
-			Game("wait 25");
+			Play.NewGame("wait 25");
 			Assert.Equal(new[] { "SFX_EF0", "SFX_EF0", "SFX_EF2", "AudioSound_0" }, HealAllSounds());
 
 			Play.Run("send Game_Script_Option BTN_EFFECT", "wait 25");
@@ -241,7 +235,7 @@ namespace Tests
 		[Fact]
 		public void MessagesPassiveTextsAndUiEffectsAppear()
 		{
-			Game();
+			Play.NewGame();
 			EffectManager.instance.SystemMessage("Hello", 3);
 			UIEF_W_Script.instance.Make_Text_Passive(2, 1, "Lucky");
 			UIEF_W_Script.instance.Make_UI_Effect(1);
@@ -261,7 +255,7 @@ namespace Tests
 		[Fact]
 		public void DigitSpritesShowNumbersThousandsAndCaps()
 		{
-			Game();
+			Play.NewGame();
 			Img_Text text = Object.Instantiate(Manager_Effect.instance.EF_TEXT[0]).GetComponent<Img_Text>();
 			text.SetTextData(4567890);
 			Assert.Equal(new[] { 7, 6, 5, 4, 0, 0 }, text.NumberRender.Select(r => System.Array.IndexOf(text.Sprite, r.sprite)));
@@ -333,7 +327,7 @@ namespace Tests
 		[Fact]
 		public void VisualHelpersScrollDissolveAnimateCountFramesAndFitTheViewport()
 		{
-			Game("wait 1");
+			Play.NewGame("wait 1");
 			scrollUv scroll = Object.FindObjectOfType<scrollUv>();
 			Assert.Equal(1f, scroll.mat.GetTextureOffset("_MainTex").x, 0.1f);
 			Vector2 pattern = Object.FindObjectOfType<DissolveRandomPattern>().GetComponent<Renderer>().material.GetTextureOffset("_DissolveTex");
@@ -380,7 +374,7 @@ namespace Tests
 		[Fact]
 		public void LibraryCallsReachTheSdkAndComeBack()
 		{
-			Game();
+			Play.NewGame();
 			AndroidJavaObject.Calls.Clear();
 			Tapjoy.spendCurrency(3);
 			Tapjoy.showPlacementContent("GEMSHOP");

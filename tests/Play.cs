@@ -2,6 +2,7 @@
  * Runs the game as the start does, with typed commands, and gives back what it printed.
  */
 using System.IO;
+using System.Linq;
 using Start;
 using Xunit;
 
@@ -27,6 +28,12 @@ namespace Tests
 			foreach (string line in commands)
 				Commands.Run(line);
 			return output.ToString();
+		}
+
+		/// <summary>A new game in GamePlay with the help screen closed, then the commands.</summary>
+		public static string NewGame(params string[] commands)
+		{
+			return Boot(NewPrefs(), new[] { "wait 5", "send Game_Script_UI tox_help" }.Concat(commands).ToArray());
 		}
 
 		public static string Run(params string[] commands)
