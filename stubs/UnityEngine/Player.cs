@@ -1,8 +1,9 @@
 /*
  * Host side of the engine stand-in (not Unity API): what the start and the tests drive it with.
- * It registers scene builders, loads a scene, runs frames (Start, Update, coroutines, LateUpdate,
- * OnGUI, then destructions and the scene change), presses a key or a GUI button or puts a finger
- * down for the next frame, sends OnApplicationPause, and names the PlayerPrefs file.
+ * It registers scene builders, loads a scene, runs frames (the plug-ins' answers, Start, Update,
+ * coroutines, LateUpdate, OnGUI, then destructions and the scene change), presses a key or a GUI
+ * button or puts a finger down for the next frame, sends OnApplicationPause, sets how the next
+ * video ad ends, and names the PlayerPrefs file.
  */
 using System;
 using System.Collections.Generic;
