@@ -36,6 +36,8 @@ namespace Start
 			game.Enemy_Data = Enumerable.Range(0, 5).Select(i => new Gamescript_Boss.MonsterClass()).ToArray();
 			game.UI_BOSS_OUT = Blank.Effect("UI_BOSS_OUT");
 			Blank.Fill(game);
+			game.Label_DungeonNumb_Clear.transform.SetParent(game.UI_CLEAR.transform);
+			game.Label_DungeonNumb_Over.transform.SetParent(game.UI_OVER.transform);
 			game.OB_CHEST.SetActive(false);
 		}
 	}

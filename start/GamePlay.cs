@@ -34,6 +34,8 @@ namespace Start
 			game.Player_Data = Enumerable.Range(0, 5).Select(i => new Game_Script.MonsterClass { MonsterNum = i + 1 }).ToArray();
 			game.Enemy_Data = Enumerable.Range(0, 5).Select(i => new Game_Script.MonsterClass()).ToArray();
 			Blank.Fill(game, ("UI_POPUP", 12), ("Label_Infor", 6));
+			game.Label_Rebirth_Locked.transform.SetParent(game.BTN_REBIRTH_DEACTIVE.transform);
+			foreach (GameObject taunt in game.PLAYEROB_TAUNTEF) taunt.SetActive(false);
 
 			Game_Script_UI ui = Blank.Object<Game_Script_UI>(("UI_INVEN_ALL", 6), ("UI_INVEN_ALL_HERO", 3), ("Sprite_Inven_HeroPlus_Background", 3),
 				("UI_INVEN_ALL_QUEST", 2), ("Sprite_Inven_Quest_Background", 2), ("UI_INVEN", 6), ("Sprite_Inven_Background", 6),
@@ -41,6 +43,10 @@ namespace Start
 				("UI_INVEN_POWER", 2), ("Sprite_Inven_Power_Background", 2), ("UI_INVEN_ARTIPACT", 2), ("Sprite_Inven_Artipact_Background", 2),
 				("UI_INVEN_ARMOR", 2), ("Sprite_Inven_Armor_Background", 2), ("UI_INVEN_SKILL", 2), ("Sprite_Inven_Skill_Background", 2),
 				("SelectedLanguage", 11));
+			ui.Label_Lock_Artipact.transform.SetParent(ui.OB_LOCK_ARTIPACT.transform);
+			ui.Label_Lock_Armor.transform.SetParent(ui.OB_LOCK_ARMOR.transform);
+			ui.Label_Lock_Dungeon.transform.SetParent(ui.OB_LOCK_DUNGEON.transform);
+			ui.Label_Help_Numb.transform.SetParent(ui.UI_INVEN_ALL[4].transform);
 			Game_Script_Option option = Blank.Object<Game_Script_Option>(("Sprite_Fps", 2));
 			option.URL_FACEBOOK = "https://www.facebook.com/";
 			option.URL_COMMU = "https://cafe.naver.com/";
@@ -56,6 +62,7 @@ namespace Start
 				.Select(i => Button<Btn_Powerup>(artipact.UI_POWERUP_ALL, b => b.Numb = i)).ToArray();
 
 			Plus_Script plus = Blank.Object<Plus_Script>();
+			Blank.Add<SetGradeStar>(plus.Ob_Star);
 			plus.UI_SP_BUY = Blank.Prefab<Sp_Popup_ob>("Sp_Popup_ob").gameObject;
 			Blank.Add<Des_This_Btn>(plus.UI_SP_BUY).DESTIME = 3f;
 			for (int hero = 0; hero < 5; hero++)

@@ -215,6 +215,7 @@ namespace Tests
 			Assert.Equal(new[] { 0, 32, 32, 32, 0 }, EnemyHp().Select((hp, i) => before[i] - hp));
 			Play.Run("send Game_Script toskill 3", "wait 0.6");
 			Assert.Equal(new[] { 105, 63, 56, 70, 154 }, Enumerable.Range(0, 5).Select(i => Hero(i).HP));
+			Assert.DoesNotContain(Game.PLAYEROB_TAUNTEF, taunt => taunt.activeSelf);
 			Play.Run("send Game_Script toskill 4", "wait 0.6");
 			Assert.Equal(154 + 22, Hero(4).HP);
 			Assert.True(Game.Tauntting);

@@ -52,6 +52,8 @@ namespace Tests
 
 			Assert.Contains("NOT ENOUGH MONEY", Play.Run("send Game_Script_Armor Buy_Hero 0"));
 			Assert.Equal(2, Data.HeroRank[0]);
+			Play.Run("send Game_Script_UI tocharinfor 1");
+			Assert.Equal(Stars(armor.Ob_HeroArmor_Star[1]), Stars(Plus_Script.instance.Ob_Star));
 		}
 
 		[Fact]
@@ -296,7 +298,8 @@ namespace Tests
 
 			Game.NowWave = 51;
 			Game.PLAYDATASAVE();
-			Play.Run("send Game_Script rebirth_unityads_view", "wait 0.1");
+			output = Play.Run("send Game_Script tox", "send Game_Script torebirth", "show Game_Script", "send Game_Script rebirth_unityads_view", "wait 0.1");
+			Assert.DoesNotContain("Label_Rebirth_Locked", output);
 			Assert.Equal(25, Data.key);
 			Assert.Equal(2, Data.MAX_REBIRTH);
 		}

@@ -149,6 +149,9 @@ namespace Tests
 			Assert.Equal(1, Data.Dungeon_Clear[0]);
 			Assert.Equal(1, PlayGameServices.Scores["LEADERBOARD_3"]);
 			Assert.Equal("+3", Gamescript_Boss.instance.Label_C_Item_1.text);
+			string shown = Play.Run("show Gamescript_Boss");
+			Assert.Contains("Label_DungeonNumb_Clear: Wild 1F Clear", shown);
+			Assert.DoesNotContain("Label_DungeonNumb_Over", shown);
 
 			Play.Run("ad skipped", "send Gamescript_Boss to2x");
 			Assert.Equal(3, Data.Material_Armor[0]);
