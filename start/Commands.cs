@@ -4,11 +4,14 @@
  * time passes with no frames, as for an app in the background).
  */
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using IgaworksUnityAOS;
 using Newtonsoft.Json;
+using Prime31;
 using UnityEngine;
 using UnityEngine.Advertisements;
 
@@ -20,6 +23,11 @@ namespace Start
 		/// <summary>Where the answers and the game's log go.</summary>
 		public static TextWriter Out = Console.Out;
 		static bool paused;
+		/// <summary>How much of each stand-in's list, and which scores, banner and interstitials, the last show printed.</summary>
+		static readonly Dictionary<object, int> shown = new Dictionary<object, int>();
+		static Dictionary<string, long> scoresShown = new Dictionary<string, long>();
+		static string bannerShown;
+		static int interstitialsShown;
 
 		/// <summary>A new game in this process: the PlayerPrefs file, the scenes, then the first scene.</summary>
 		public static void Boot(string prefsFile, bool vip = false, bool testMode = false)
@@ -27,6 +35,10 @@ namespace Start
 			Player.Reset();
 			Player.Output = line => Out.WriteLine(line);
 			paused = false;
+			shown.Clear();
+			scoresShown.Clear();
+			bannerShown = null;
+			interstitialsShown = 0;
 			Player.UsePrefsFile(prefsFile);
 			Scenes.Register(vip, testMode);
 			Player.LoadScene(Scenes.First);
@@ -158,7 +170,7 @@ namespace Start
 			}
 		}
 
-		/// <summary>The texts of the active labels under the named object, or all of them and the GUI drawn last frame.</summary>
+		/// <summary>The texts of the active labels under the named object, or all of them, the GUI drawn last frame and what reached the outside.</summary>
 		static void Show(string under)
 		{
 			Out.WriteLine("scene " + Application.loadedLevelName);
@@ -169,8 +181,37 @@ namespace Start
 				if (label != null && label.text != "") Out.WriteLine(go.name + ": " + label.text);
 			}
 			if (under == "")
+			{
 				foreach (string gui in Player.GuiDrawn)
 					if (gui != "") Out.WriteLine("gui: " + gui);
+				ShowOutside();
+			}
+		}
+
+		/// <summary>What the stand-ins received since the last show, and the music playing now.</summary>
+		static void ShowOutside()
+		{
+			ShowNew("sound: ", Player.Sounds);
+			ShowNew("java: ", AndroidJavaObject.Calls);
+			ShowNew("igaworks: ", IgaworksUnityPluginAOS.Calls);
+			ShowNew("playgames: screen ", PlayGameServices.ScreensShown);
+			ShowNew("playgames: achievement ", PlayGameServices.Achievements);
+			foreach (var score in PlayGameServices.Scores.Where(s => !scoresShown.TryGetValue(s.Key, out long before) || before != s.Value))
+				Out.WriteLine("playgames: score " + score.Key + " " + score.Value);
+			scoresShown = new Dictionary<string, long>(PlayGameServices.Scores);
+			if (AdMobAndroid.Banner != bannerShown) Out.WriteLine("admob: banner " + (AdMobAndroid.Banner ?? "none"));
+			bannerShown = AdMobAndroid.Banner;
+			for (; interstitialsShown < AdMobAndroid.InterstitialsShown; interstitialsShown++) Out.WriteLine("admob: interstitial");
+			ShowNew("unityads: ", Advertisement.Shown);
+			foreach (AudioSource music in Player.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<AudioSource>()))
+				if (music != null && music.isPlaying) Out.WriteLine("music: " + music.clip.name);
+		}
+
+		static void ShowNew<T>(string prefix, List<T> list)
+		{
+			shown.TryGetValue(list, out int from);
+			foreach (T item in list.Skip(from <= list.Count ? from : 0)) Out.WriteLine(prefix + item);
+			shown[list] = list.Count;
 		}
 
 		static bool Under(Transform t, string name)
@@ -182,6 +223,7 @@ namespace Start
 
 		static void Data()
 		{
+			_ = Singleton<DataManager>.Instance; // made as the game makes it, setting the save's key
 			if (PlayerPrefsPro2.HasKey(DataManager.DATA_KEY))
 				Out.WriteLine("saved " + JsonConvert.SerializeObject(PlayerPrefsPro2.GetClass<GameData>(DataManager.DATA_KEY)));
 			else

@@ -157,7 +157,8 @@ namespace Tests
 			Assert.Equal(1f, buffs.Sprite_Icon_Buff[3].alpha);
 
 			Data.INAPP[4] = 1;
-			Assert.DoesNotContain("ad ", Play.Run("send Buff_Script tobuff 0"));
+			Play.Run("show");
+			Assert.DoesNotContain("unityads:", Play.Run("send Buff_Script tobuff 0", "show"));
 			Assert.Equal(30000f, stream.TimeBuff[0], 0);
 		}
 
@@ -234,7 +235,7 @@ namespace Tests
 			Start();
 			string output = Play.Run("send Game_Script_UI Select_Bot 4", "send UnityAds_Cymelix ViewViedeo", "show SystemMessage10(Clone)",
 				"send UnityAds_Cymelix ViewViedeo_gem", "send UnityAds_Cymelix view_soulstone", "send UnityAds_Cymelix ViewViedeo_Potion",
-				"send UnityAds_Cymelix ViewViedeo_Dstone", "ad skipped", "send UnityAds_Cymelix ViewViedeo", "ad failed", "send UnityAds_Cymelix ViewViedeo_gem");
+				"send UnityAds_Cymelix ViewViedeo_Dstone", "ad skipped", "send UnityAds_Cymelix ViewViedeo", "ad failed", "send UnityAds_Cymelix ViewViedeo_gem", "show");
 
 			string gold = "+" + DataBaseScript.instance.GetGold_UnityAds() + " Gold";
 			Assert.Equal(gold, UnityEngine.Object.FindObjectOfType<UADS_Label>().Label_This.text);
@@ -242,11 +243,11 @@ namespace Tests
 			Assert.Equal(DataBaseScript.instance.GetGold_UnityAds(), Game.GOLD);
 			Assert.Equal(new[] { 10, 3, 5, 3, 5 }, new[] { (int)Game.GEM, Game.SoulStone, Game.POTION, Game.RAIDTICKET, Game.Q_VIEWVIDEO });
 			Assert.Equal(new[] { true, true, true, true, true }, DataStreamManager.instance.BuffBool.Skip(4).Take(5));
-			Assert.Contains("ad Skipped", output);
-			Assert.Contains("ad Failed", output);
+			Assert.Contains("unityads: Skipped", output);
+			Assert.Contains("unityads: Failed", output);
 
 			Data.INAPP[4] = 1;
-			Assert.DoesNotContain("ad ", Play.Run("send UnityAds_Cymelix ViewViedeo_gem"));
+			Assert.DoesNotContain("unityads:", Play.Run("send UnityAds_Cymelix ViewViedeo_gem", "show"));
 			Assert.Equal(20, Game.GEM);
 			Assert.Equal(1, PlayerPrefs.GetInt("ADSFREE"));
 		}
@@ -256,7 +257,7 @@ namespace Tests
 		{
 			AndroidJavaObject.Calls.Clear();
 			Start();
-			string output = Play.Run("send Game_Script_UI Select_Bot 4", "send Game_Script_UI Select_Top_Shop 2", "wait 0.3", "send Tapjoy_Script ShowTapjoy", "wait 0.3",
+			string output = Play.Run("send Game_Script_UI Select_Bot 4", "send Game_Script_UI Select_Top_Shop 2", "wait 0.3", "send Tapjoy_Script ShowTapjoy", "show",
 				"send TapjoyManager currencyRequestSucceeded {\"currencyName\":\"gem\",\"amount\":5}",
 				"send TapjoyManager currencyRequestSucceeded {\"currencyName\":\"gem\",\"amount\":0}", "show SystemMessage9(Clone)",
 				"gui Get Currency Balance", "gui Show Placement 1");
@@ -264,9 +265,11 @@ namespace Tests
 			Assert.Equal(5, Game.GEM);
 			Assert.Equal(5, Data.gem);
 			Assert.Contains("Label_This: +5 Gem reward", output);
+			// The placement requested when the shop opened is there, so the press shows the offerwall.
+			Assert.Contains("java: com.prime31.TapjoyPlugin.instance.showPlacementContent(GEMSHOP)", output);
 			string[] calls = AndroidJavaObject.Calls.Where(c => c.StartsWith("com.prime31.TapjoyPlugin.instance.")).Select(c => c.Substring(34)).ToArray();
-			Assert.Equal(3, calls.Count(c => c == "init(TAPJOY_SDK_KEY, )"));
-			Assert.Equal(3, calls.Count(c => c == "requestPlacement(GEMSHOP)"));
+			Assert.Equal(2, calls.Count(c => c == "init(TAPJOY_SDK_KEY, )"));
+			Assert.Equal(2, calls.Count(c => c == "requestPlacement(GEMSHOP)"));
 			Assert.Equal(new[] { "spendCurrency(5)" }, calls.Where(c => c.StartsWith("spend")));
 			Assert.Equal(new[] { "getCurrencyBalance()", "showPlacementContent(GEMSHOP)" }, calls.TakeLast(2));
 		}

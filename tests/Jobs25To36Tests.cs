@@ -221,18 +221,19 @@ namespace Tests
 		{
 			Play.NewGame("wait 25");
 			Assert.Equal(new[] { "SFX_EF0", "SFX_EF0", "SFX_EF2", "AudioSound_0" }, HealAllSounds());
+			Assert.Contains("music: Bgm_Stage", Play.Run("show"));
 
 			Play.Run("send Game_Script_Option BTN_EFFECT", "wait 25");
 			Assert.Empty(HealAllSounds());
 		}
 
-		/// <summary>The priest's heal-all skill (its sound and the heal's), one of Manager_Effect2 and a click, music aside.</summary>
+		/// <summary>The sounds that show lists for the priest's heal-all skill (its sound and the heal's), one of Manager_Effect2 and a click, music aside.</summary>
 		static IEnumerable<string> HealAllSounds()
 		{
 			while (Game_Script.Game_State != 0) Play.Run("wait 0.5");
-			Player.Sounds.Clear();
-			Play.Run("tap Hero3", "wait 1", "send Manager_Effect2 PlaySfx 2", "send Game_Script_Option tofacebook");
-			return Player.Sounds.Where(s => !s.StartsWith("Bgm")).ToList();
+			Play.Run("show");
+			string shown = Play.Run("tap Hero3", "wait 1", "send Manager_Effect2 PlaySfx 2", "send Game_Script_Option tofacebook", "show");
+			return shown.Split('\n').Where(l => l.StartsWith("sound: ") && !l.StartsWith("sound: Bgm")).Select(l => l.Substring(7).Trim()).ToList();
 		}
 
 		[Fact]

@@ -1,8 +1,9 @@
 /*
  * Stand-in for Unity Ads (an ad service, not rebuilt): ready once initialized; Show ends at once
- * with Finished unless the host has set another result for the next ad.
+ * with Finished unless the host has set another result for the next ad, and keeps each result.
  */
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine.Advertisements
 {
@@ -17,6 +18,8 @@ namespace UnityEngine.Advertisements
 	{
 		internal static bool initialized;
 		internal static ShowResult next = ShowResult.Finished;
+		/// <summary>How each video shown ended.</summary>
+		public static readonly List<ShowResult> Shown = new List<ShowResult>();
 
 		public static void Initialize(string gameId, bool testMode) { initialized = true; }
 		public static bool IsReady() { return initialized; }
@@ -25,7 +28,7 @@ namespace UnityEngine.Advertisements
 		{
 			ShowResult result = next;
 			next = ShowResult.Finished;
-			Player.Write("ad " + result);
+			Shown.Add(result);
 			if (options != null && options.resultCallback != null) options.resultCallback(result);
 		}
 	}

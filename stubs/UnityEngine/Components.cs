@@ -2,7 +2,8 @@
  * Stand-in for the engine's built-in components and assets: Camera (orthographic, 100 pixels a
  * world unit on a 720x1280 screen), colliders and the 2D point raycast, renderers and materials,
  * sprites, text meshes, text assets, fonts, audio (the sounds played are kept for the host),
- * animators and legacy animations, and the Android Java bridge (no Java here: the calls are kept).
+ * animators and legacy animations, and the Android Java bridge (no Java here: the calls are kept,
+ * and the Tapjoy plug-in's offerwall answers from them).
  */
 using System;
 using System.Collections.Generic;
@@ -175,17 +176,22 @@ namespace UnityEngine
 			Record("new", args);
 		}
 
-		protected void Record(string method, object[] args)
+		string Line(string method, object[] args)
 		{
-			Calls.Add(className + "." + method + "(" + string.Join(", ", args.Select(a => Convert.ToString(a))) + ")");
+			return className + "." + method + "(" + string.Join(", ", args.Select(a => Convert.ToString(a))) + ")";
 		}
+
+		protected void Record(string method, object[] args) { Calls.Add(Line(method, args)); }
 
 		public void Call(string methodName, params object[] args) { Record(methodName, args); }
 
+		/// <summary>Answers default, but for the Tapjoy plug-in's offerwall: a placement is available once requested, until its content is shown.</summary>
 		public T Call<T>(string methodName, params object[] args)
 		{
 			Record(methodName, args);
-			return default(T);
+			if (methodName != "isPlacementContentAvailable") return default(T);
+			string requested = Line("requestPlacement", args);
+			return (T)(object)(Calls.LastOrDefault(c => c == requested || c == Line("showPlacementContent", args)) == requested);
 		}
 
 		public T GetStatic<T>(string fieldName)

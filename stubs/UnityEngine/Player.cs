@@ -132,6 +132,7 @@ namespace UnityEngine
 			Prime31.AdMobAndroid.Reset();
 			UnityEngine.Advertisements.Advertisement.initialized = false;
 			UnityEngine.Advertisements.Advertisement.next = UnityEngine.Advertisements.ShowResult.Finished;
+			UnityEngine.Advertisements.Advertisement.Shown.Clear();
 		}
 	}
 }

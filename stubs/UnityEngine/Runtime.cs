@@ -37,13 +37,12 @@ namespace UnityEngine
 		static Dictionary<string, object> values = new Dictionary<string, object>();
 		static string file;
 
-		/// <summary>Host side: keeps the preferences in this file from now on, reading what it holds.</summary>
+		/// <summary>Host side: keeps the preferences in this file from now on, reading what it holds (an empty file holds none).</summary>
 		internal static void UseFile(string path)
 		{
 			file = path;
-			values = path != null && File.Exists(path)
-				? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(path))
-				: new Dictionary<string, object>();
+			values = (path != null && File.Exists(path) ? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(path)) : null)
+				?? new Dictionary<string, object>();
 		}
 
 		internal static IDictionary<string, object> All { get { return values; } }
