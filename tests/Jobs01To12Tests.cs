@@ -98,6 +98,7 @@ namespace Tests
 			Assert.Contains("Label_Lv_Player2: LV.2", again);
 			Assert.Contains("Label_DungeonNum: Tower 1F", again);
 			Assert.Equal(1f, Time.timeScale);
+			Assert.Equal(1, PlayerPrefs.GetInt("HELP"));
 			Assert.DoesNotContain("HeroLv", File.ReadAllText(prefs));
 		}
 
@@ -122,6 +123,7 @@ namespace Tests
 
 			Play.Run("send Hero0 HIT 99999", "send Enemy2 HIT 99999", "wait 6");
 			Assert.Equal(11, Game.NowWave);
+			Assert.Equal("Bgm_Stage", InGameBgm.instance.GetComponent<AudioSource>().clip.name);
 			Assert.False(Hero(0).Death_Bool);
 			Assert.Equal(Hero(0).MaxHP, Hero(0).HP);
 

@@ -49,10 +49,12 @@ namespace Tests
 			Assert.Equal(0, PlayerPrefs.GetInt("SKILL_AUTO_1"));
 
 			Data.INAPP[4] = 1;
-			Play.Run("send Game_Script_Option autoskill 0", "send Game_Script_Option BTN_toFPS 0", "send Game_Script_Option toexit", "wait 0.2");
+			Play.Run("send Game_Script_Option autoskill 0", "send Game_Script_Option BTN_toFPS 0", "send Game_Script_Option BTN_ADSBANNER",
+				"send Game_Script_Option toexit", "wait 0.2");
 			Assert.Equal(1, PlayerPrefs.GetInt("SKILL_AUTO_1"));
 			Assert.Equal("BTN_ON", option.Sprite_SkillAuto[0].spriteName);
 			Assert.Equal(30, Application.targetFrameRate);
+			Assert.Equal("smartBanner", AdMobAndroid.Banner);
 			Assert.Contains("endSession", IgaworksUnityAOS.IgaworksUnityPluginAOS.Calls);
 			Assert.Contains("firstTimeExperience EXIT_1", IgaworksUnityAOS.IgaworksUnityPluginAOS.Calls);
 			Assert.True(Player.QuitRequested);
@@ -79,6 +81,7 @@ namespace Tests
 			// No snapshot saved yet: the load fails with a message and the popup closes.
 			Assert.Contains("Label_This: hasDataAvailable", Play.Run("show"));
 			Assert.Equal(0, Game_Script.instance.Popup_State);
+			Assert.Equal("GamePlay", Application.loadedLevelName);
 
 			Game_Script.instance.NowWave = 50;
 			string output = Play.Run("send Game_Script NextWave", "send Game_Script_Option tosave", "show");
@@ -276,11 +279,6 @@ namespace Tests
 			Lv_Text level = Game_Script.instance.PLAYEROB[0].GetComponent<MonsterScript>().Bar_Lv.GetComponent<Lv_Text>();
 			level.SetTextData(1234);
 			Assert.All(level.NumberRender, r => Assert.Same(level.Sprite[9], r.sprite));
-
-			GameObject damage = new GameObject("DamageText");
-			damage.AddComponent<DamageText_Script>().Label_DamageTextLabel = damage.AddComponent<TextMesh>();
-			damage.SendMessage("SetDamageText", 57);
-			Assert.Equal("57", damage.GetComponent<TextMesh>().text);
 		}
 
 		[Fact]

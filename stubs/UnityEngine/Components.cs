@@ -134,8 +134,7 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		public RuntimeAnimatorController runtimeAnimatorController;
-		public string lastTrigger;
-		public void SetTrigger(string name) { lastTrigger = name; }
+		public void SetTrigger(string name) { }
 	}
 
 	public class AnimationClip : Object { }
@@ -145,7 +144,7 @@ namespace UnityEngine
 		public float speed = 1f;
 	}
 
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum PlayMode { StopAll = 4 }
 
 	public class Animation : Behaviour
 	{
@@ -219,7 +218,6 @@ namespace UnityEngine
 	/// <summary>A C# object that Java calls back through an interface of that name.</summary>
 	public class AndroidJavaProxy
 	{
-		public readonly string javaInterface;
-		public AndroidJavaProxy(string javaInterface) { this.javaInterface = javaInterface; }
+		public AndroidJavaProxy(string javaInterface) { }
 	}
 }

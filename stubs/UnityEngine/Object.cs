@@ -82,7 +82,6 @@ namespace UnityEngine
 		internal bool activeSelfValue = true;
 		internal bool kept;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 
@@ -221,8 +220,6 @@ namespace UnityEngine
 
 		public Transform parent { get { return parentValue; } set { SetParent(value); } }
 		public Transform root { get { return parentValue == null ? this : parentValue.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 
 		public void SetParent(Transform newParent)
 		{
@@ -303,19 +300,12 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			Coroutine c = new Coroutine { routine = routine, name = routine?.GetType().Name };
+			Coroutine c = new Coroutine { routine = routine };
 			if (routine == null) { c.done = true; return c; }
 			coroutines.Add(c);
 			c.Step(this);
 			return c;
 		}
-
-		public void StopCoroutine(string methodName)
-		{
-			coroutines.RemoveAll(c => c.name != null && c.name.Contains("<" + methodName + ">"));
-		}
-
-		public void StopAllCoroutines() { coroutines.Clear(); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
@@ -325,7 +315,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal IEnumerator routine;
-		internal string name;
 		internal bool done;
 		bool begun;
 		int yieldFrame;
@@ -382,7 +371,6 @@ namespace UnityEngine
 
 	public sealed class HideInInspector : Attribute { }
 	public sealed class ExecuteInEditMode : Attribute { }
-	public sealed class SerializeField : Attribute { }
 
 	public sealed class AddComponentMenu : Attribute
 	{

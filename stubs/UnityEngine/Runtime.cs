@@ -22,7 +22,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Player.Write(Convert.ToString(message)); }
-		public static void LogWarning(object message) { Player.Write("warning: " + message); }
 		public static void LogError(object message) { Player.Write("error: " + message); }
 
 		public static void LogException(Exception e)
@@ -72,7 +71,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
+	public enum RuntimePlatform { Android = 11 }
 
 	public static class Application
 	{
@@ -93,7 +92,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, Mouse0 = 323 }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	public static class Input
 	{
@@ -147,10 +146,8 @@ namespace UnityEngine
 
 	public static class GUILayout
 	{
-		public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Press(text); }
-		public static void BeginVertical(params GUILayoutOption[] options) { }
+		public static bool Button(string text) { return GUI.Press(text); }
+		public static void BeginVertical() { }
 		public static void EndVertical() { }
 	}
-
-	public sealed class GUILayoutOption { }
 }

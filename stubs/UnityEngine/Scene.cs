@@ -105,7 +105,6 @@ namespace UnityEngine
 			if (parent != null) go.transform.SetParent(parent);
 			go.activeSelfValue = source.gameObject.activeSelfValue;
 			go.tag = source.gameObject.tag;
-			go.layer = source.gameObject.layer;
 			go.transform.localPosition = source.localPosition;
 			go.transform.localScale = source.localScale;
 			go.transform.rotation = source.rotation;
@@ -125,15 +124,14 @@ namespace UnityEngine
 			return go;
 		}
 
-		/// <summary>Copies the fields Unity serializes: public ones and [SerializeField] ones.</summary>
+		/// <summary>Copies the fields Unity serializes: the public ones.</summary>
 		static void CopyFields(object source, object target, Type type, Dictionary<object, object> map)
 		{
 			for (Type t = type; t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
 			{
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 				{
 					if (f.IsInitOnly || f.IsNotSerialized) continue;
-					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 					object value = f.GetValue(source);
 					if (Serializable(f.FieldType)) f.SetValue(target, Map(value, map));
 				}

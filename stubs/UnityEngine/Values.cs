@@ -46,7 +46,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 		public static Color white { get { return new Color(1, 1, 1); } }
-		public static Color black { get { return new Color(0, 0, 0); } }
 		public static Color red { get { return new Color(1, 0, 0); } }
 		public static Color green { get { return new Color(0, 1, 0); } }
 		public static Color blue { get { return new Color(0, 0, 1); } }
@@ -68,7 +67,6 @@ namespace UnityEngine
 	{
 		static System.Random random = new System.Random();
 
-		public static void InitState(int seed) { random = new System.Random(seed); }
 
 		/// <summary>An int from min up to max - 1 (min when max is not above it).</summary>
 		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
