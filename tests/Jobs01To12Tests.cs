@@ -232,7 +232,14 @@ namespace Tests
 			Play.Run("wait 4");
 			Assert.Equal(new[] { 105, 63, 56, 70 }, Enumerable.Range(0, 4).Select(i => Hero(i).HP));
 			Assert.True(Hero(4).HP < 176);
-			Play.Run("wait 1");
+
+			// A taunter that falls while its taunt still runs draws no hits: the living heroes take them.
+			Play.Run("send Hero4 HIT 99999");
+			Game.Taunting_Time_Stream = 10;
+			Play.Run("wait 6");
+			Assert.True(Game.Tauntting);
+			Assert.True(Enumerable.Range(0, 4).Sum(i => Hero(i).HP) < 105 + 63 + 56 + 70);
+			Play.Run("wait 5");
 			Assert.False(Game.Tauntting);
 		}
 

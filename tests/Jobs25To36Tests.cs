@@ -147,6 +147,16 @@ namespace Tests
 			Assert.Equal(0, Gamescript_Boss.instance.POTION);
 			Assert.Equal(0, Gamescript_Boss.instance.Game_State);
 
+			// The templar's taunt heals it here too, with the fighters held still.
+			MonsterScript_bossmode[] all = Gamescript_Boss.instance.PLAYEROB.Concat(Gamescript_Boss.instance.ENEMYOB).Select(g => g.GetComponent<MonsterScript_bossmode>()).ToArray();
+			foreach (MonsterScript_bossmode unit in all) unit.enabled = false;
+			Play.Run("wait 16");
+			BossHero(4).HP = BossHero(4).MaxHP / 2;
+			Play.Run("tap Hero4", "wait 0.6");
+			Assert.True(Gamescript_Boss.instance.Tauntting);
+			Assert.Equal(BossHero(4).MaxHP / 2 + BossHero(4).MaxHP / 10, BossHero(4).HP);
+			foreach (MonsterScript_bossmode unit in all) unit.enabled = true;
+
 			for (int i = 0; i < 60 && Gamescript_Boss.instance.Game_State != 9; i++) Play.Run("wait 1");
 			Assert.Equal(3, Data.Material_Armor[0]);
 			Assert.Equal(1, Data.Dungeon_Clear[0]);
@@ -212,11 +222,19 @@ namespace Tests
 			Assert.Equal(before - 600, DataStreamManager.instance.Time_raid_T, 2f);
 			Assert.Equal("19:", Object.FindObjectOfType<Dungeon_Script>().Label_Ticket_Time.text.Substring(0, 3));
 
-			// Away longer than a ticket takes: one ticket grows.
+			// Away for two tickets' time: both grow and the rest of the time still counts.
 			Play.Run("pause");
 			PlayerPrefs.SetString("TIME_SAVE", "" + System.DateTime.Now.AddHours(-1));
 			Play.Run("resume", "wait 0.1");
-			Assert.Equal(2, Game_Script.instance.RAIDTICKET);
+			Assert.Equal(3, Game_Script.instance.RAIDTICKET);
+			Assert.Equal(before - 600, DataStreamManager.instance.Time_raid_T, 2f);
+
+			// Away far longer: the tickets stop at the maximum and no time is kept beyond it.
+			Play.Run("pause");
+			PlayerPrefs.SetString("TIME_SAVE", "" + System.DateTime.Now.AddHours(-10));
+			Play.Run("resume", "wait 0.1");
+			Assert.Equal(DataBaseScript.instance.Max_Raid_Ticekt(), Game_Script.instance.RAIDTICKET);
+			Assert.Equal(0f, DataStreamManager.instance.Time_raid_T);
 		}
 
 		[Fact]

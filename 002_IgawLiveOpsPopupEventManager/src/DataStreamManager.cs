@@ -129,7 +129,7 @@ public class DataStreamManager : MonoBehaviour {
             }
             else
             {
-                Time_raid_T = DataBaseScript.instance.RAID_TIME;
+                Time_raid_T += DataBaseScript.instance.RAID_TIME;
                 if (Application.loadedLevelName == "GamePlay")
                 {
                     Game_Script.instance.RAIDTICKET += 1;
@@ -141,6 +141,10 @@ public class DataStreamManager : MonoBehaviour {
                     Singleton<DataManager>.Instance.SaveData();
                 }
             }
+        }
+        else if (Time_raid_T < 0f)
+        {
+            Time_raid_T = 0f;
         }
     }
 }

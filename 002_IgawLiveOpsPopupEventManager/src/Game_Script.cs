@@ -1070,7 +1070,8 @@ public class Game_Script : MonoBehaviour{
 				if(ENEMYOB[oneturn].GetComponent<MonsterScript>().Death_Bool){
 					Targetting = false;
 				}
-			}else{
+			}
+			if(!Targetting){
 				int infn = 1000;
 				while( checkone && Game_State == 0 && (infn > 0)){
 					infn--;
@@ -1127,7 +1128,8 @@ public class Game_Script : MonoBehaviour{
 				if(ENEMYOB[oneturn].GetComponent<MonsterScript>().Death_Bool){
 					Targetting = false;
 				}
-			}else{
+			}
+			if(!Targetting){
 				int infn = 1000;
 				while( checkone && Game_State == 0 && (infn > 0)){
 					infn--;
@@ -1164,7 +1166,7 @@ public class Game_Script : MonoBehaviour{
 			while( checkone && Game_State == 0 && (infnen > 0)){
 				infnen--;
 				oneturn = Random.Range(0,5);
-				if(Tauntting && !PLAYEROB[oneturn].GetComponent<MonsterScript>().Death_Bool){
+				if(Tauntting && !PLAYEROB[Taunt_Num].GetComponent<MonsterScript>().Death_Bool){
 					oneturn = Taunt_Num;
 				}
 				if(!PLAYEROB[oneturn].GetComponent<MonsterScript>().Death_Bool){

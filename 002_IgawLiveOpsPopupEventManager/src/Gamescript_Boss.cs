@@ -1172,7 +1172,7 @@ public class Gamescript_Boss : MonoBehaviour
                     }
 
                 }
-                else
+                if (!Targetting)
                 {
                     int k = 1000;
                     while (PlayerRan && (Game_State == 0 && k > 0))
@@ -1254,7 +1254,7 @@ public class Gamescript_Boss : MonoBehaviour
                     }
 
                 }
-                else
+                if (!Targetting)
                 {
                     int k = 1000;
                     while (PlayerRan && (Game_State == 0 && k > 0))

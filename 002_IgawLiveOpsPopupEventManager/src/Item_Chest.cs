@@ -38,7 +38,7 @@ public class Item_Chest : MonoBehaviour
             if (Plus_Script.instance.SP_BOOL[6] == true)
             {
                 int RandomToggle = Random.Range(0, 100);
-                if (RandomToggle <= Plus_Script.instance.SP_VALUE[6])
+                if (RandomToggle < Plus_Script.instance.SP_VALUE[6])
                 {
                     outgold = outgold + ((outgold * Plus_Script.instance.SP_VALUE[6]) / 100);
                     outgem = outgem + ((outgem * Plus_Script.instance.SP_VALUE[6]) / 100);
@@ -82,7 +82,7 @@ public class Item_Chest : MonoBehaviour
             if (Plus_Script.instance.SP_BOOL[5] == true)
             {
                 int RandomToggle = Random.Range(0, 100);
-                if (RandomToggle <= Plus_Script.instance.SP_VALUE[5])
+                if (RandomToggle < Plus_Script.instance.SP_VALUE[5])
                 {
                     DropItem_Gem_Passive();
                     UIEF_W_Script.instance.Make_Text_Passive(0, 1, DataBaseScript.instance.GetData_Speacial_Name(1, 1));

@@ -396,16 +396,18 @@ public class MonsterScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// After 0.5 seconds, shows the passive label and performs one more full ATTACK with the
-	/// current DAM.
+	/// After 0.5 seconds, if the unit still lives and the battle still runs, shows the passive
+	/// label and performs one more full ATTACK with the current DAM.
 	/// </summary>
 	IEnumerator WaitAdded_Attack(){
 
 		yield return new WaitForSeconds (0.5f);
 
-		UIEF_W_Script.instance.Make_Text_Passive (2, 0, DataBaseScript.instance.GetData_Speacial_Name(0, 0));
+		if (Death_Bool == false && Game_Script.Game_State == 0) {
+			UIEF_W_Script.instance.Make_Text_Passive (2, 0, DataBaseScript.instance.GetData_Speacial_Name(0, 0));
 
-		ATTACK ();
+			ATTACK ();
+		}
 
 	}
 
@@ -709,8 +711,8 @@ public class MonsterScript : MonoBehaviour {
 		return null;
 	}
 	/// <summary>
-	/// Magic damage path. DEF is never applied. The roll uses Random.Range(0,101), which returns 0
-	/// to 100, so a Persent_Critical_magic of 100 always crits.
+	/// Magic damage path. DEF is never applied. The roll uses Random.Range(1,101), which returns 1
+	/// to 100, so a Persent_Critical_magic of 100 always crits and one of 0 never does.
 	/// </summary>
 	public void HIT_SKILL(int DAM_INT){
 
@@ -722,7 +724,7 @@ public class MonsterScript : MonoBehaviour {
 
 
 
-			int ReRandom = Random.Range(0,101);
+			int ReRandom = Random.Range(1,101);
 
 			if(ReRandom <= Game_Script_Artipact.instance.Persent_Critical_magic && !PlayerBool){
 
@@ -796,7 +798,7 @@ public class MonsterScript : MonoBehaviour {
 			
 			
 			
-			int ReRandom = Random.Range(0,101);
+			int ReRandom = Random.Range(1,101);
 			
 			if(ReRandom <= Game_Script_Artipact.instance.Persent_Critical_magic && !PlayerBool){
 				
@@ -945,11 +947,11 @@ public class MonsterScript : MonoBehaviour {
 			GameObject HIT_HIT = (GameObject)Instantiate(Manager_Effect.instance.EF_HIT[1], transform.position, transform.rotation);
 
 			
-			// Random.Range(0,100) here returns 0 to 99, unlike the 0 to 100 range in the magic
-			// paths. Only non-player units can be critically hit.
+			// Random.Range(0,100) here returns 0 to 99, unlike the 1 to 100 range in the magic
+			// paths, so the test is <. Only non-player units can be critically hit.
 			int ReRandom_Critical = Random.Range(0,100);
 
-			if(ReRandom_Critical <= Game_Script_Artipact.instance.Persent_Critical && !PlayerBool){
+			if(ReRandom_Critical < Game_Script_Artipact.instance.Persent_Critical && !PlayerBool){
 
 				DAM_INT = DAM_INT + ((DAM_INT * Game_Script_Artipact.instance.Damage_Critical) / 100);
 
@@ -1025,7 +1027,7 @@ public class MonsterScript : MonoBehaviour {
 			
 			int ReRandom = Random.Range (0, 100);
 		
-			if (ReRandom <= Game_Script_Artipact.instance.Persent_Critical && !PlayerBool) {
+			if (ReRandom < Game_Script_Artipact.instance.Persent_Critical && !PlayerBool) {
 			
 				DAM_INT = DAM_INT + ((DAM_INT * (Game_Script_Artipact.instance.Damage_Critical + PLUS_CRITICAL)) / 100);
 		

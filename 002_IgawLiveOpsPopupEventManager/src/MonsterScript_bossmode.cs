@@ -292,8 +292,11 @@ public class MonsterScript_bossmode : MonoBehaviour
 	IEnumerator WaitAdded_Attack()
 	{
 		yield return new WaitForSeconds(0.5f);
-        UIEF_W_Script.instance.Make_Text_Passive(2,0,DataBaseScript.instance.GetData_Speacial_Name(0,0));
-		ATTACK();
+		if (Death_Bool == false && Gamescript_Boss.instance.Game_State == 0)
+		{
+			UIEF_W_Script.instance.Make_Text_Passive(2,0,DataBaseScript.instance.GetData_Speacial_Name(0,0));
+			ATTACK();
+		}
 	}
 	IEnumerator WaitAdded_Attack_Skill()
 	{
@@ -454,7 +457,7 @@ public class MonsterScript_bossmode : MonoBehaviour
             StartCoroutine("DamageRgb");
             Instantiate(Manager_Effect.instance.EF_HIT[1], transform.position, transform.rotation);
 
-            int Check_Ran = Random.Range(0, 101);
+            int Check_Ran = Random.Range(1, 101);
             if (Check_Ran <= Gamescript_Boss.instance.Persent_Critical_magic && !PlayerBool)
             {
                 DAM_INT = DAM_INT + ((DAM_INT * Gamescript_Boss.instance.Damage_Critical_magic) / 100);
@@ -493,7 +496,7 @@ public class MonsterScript_bossmode : MonoBehaviour
             StartCoroutine("DamageRgb");
             Instantiate(Manager_Effect.instance.EF_HIT[1], transform.position, transform.rotation);
 
-            int Check_Ran = Random.Range(0, 101);
+            int Check_Ran = Random.Range(1, 101);
             if (Check_Ran <= Gamescript_Boss.instance.Persent_Critical_magic && !PlayerBool)
             {
                 DAM_INT = DAM_INT + ((DAM_INT * (Gamescript_Boss.instance.Damage_Critical_magic+Data_Is)/ 100));
@@ -605,7 +608,7 @@ public class MonsterScript_bossmode : MonoBehaviour
             Instantiate(Manager_Effect.instance.EF_HIT[1], transform.position, transform.rotation);
 
             int Check_Ran = Random.Range(0, 100);
-            if (Check_Ran <= Gamescript_Boss.instance.Persent_Critical && !PlayerBool)
+            if (Check_Ran < Gamescript_Boss.instance.Persent_Critical && !PlayerBool)
             {
                 DAM_INT = DAM_INT + ((DAM_INT * Gamescript_Boss.instance.Damage_Critical) / 100);
 
@@ -657,7 +660,7 @@ public class MonsterScript_bossmode : MonoBehaviour
             Instantiate(Manager_Effect.instance.EF_HIT[1], transform.position, transform.rotation);
 
             int Check_Ran = Random.Range(0, 100);
-            if (Check_Ran <= Gamescript_Boss.instance.Persent_Critical && !PlayerBool)
+            if (Check_Ran < Gamescript_Boss.instance.Persent_Critical && !PlayerBool)
             {
                 DAM_INT = DAM_INT + ((DAM_INT * (Gamescript_Boss.instance.Damage_Critical+TALENT_INT)) / 100);
 
