@@ -8,7 +8,7 @@ namespace Prime31
 	public class TapjoyEventListener : MonoBehaviour
 	{
 	public GameObject SendOb;
-        void Start()
+        void OnEnable()
         {
             // Listen to all events for illustration purposes
             TapjoyManager.tapjoyInitCompletedEvent += tapjoyInitCompletedEvent;
