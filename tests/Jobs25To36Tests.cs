@@ -422,7 +422,7 @@ namespace Tests
 			Assert.False(PlayerPrefsPro2.HasKey("K"));
 
 			AndroidJavaObject.Calls.Clear();
-			new IgaworksUnityAOS.IgaworksUnityAOS.IgawLiveOpsPopupEventManager.LiveOpsPopupEventManagerPlugin(new Listener());
+			new IgaworksUnityAOS.IgawLiveOpsPopupEventManager.LiveOpsPopupEventManagerPlugin(new Listener());
 			Assert.Contains("com.unity3d.player.UnityPlayer.currentActivity()", AndroidJavaObject.Calls);
 			Assert.Equal("com.igaworks.unity.plugin.IgawLiveOpsPopupEventManager.new(UnityEngine.AndroidJavaObject, IgaworksUnityAOS.AJPLiveOpsPopupUnityEventListener)",
 				AndroidJavaObject.Calls.Last());

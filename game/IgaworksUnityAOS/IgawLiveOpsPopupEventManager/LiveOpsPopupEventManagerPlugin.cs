@@ -5,7 +5,7 @@
  */
 using UnityEngine;
 
-namespace IgaworksUnityAOS.IgaworksUnityAOS.IgawLiveOpsPopupEventManager
+namespace IgaworksUnityAOS.IgawLiveOpsPopupEventManager
 {
 	internal class LiveOpsPopupEventManagerPlugin
 	{
