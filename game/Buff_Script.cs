@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Buff_Script : MonoBehaviour {
 
-    public static Buff_Script insntace;
+    public static Buff_Script instance;
 
     public GameObject[] BTN_BUFF;
     public GameObject[] BTN_BUFF_LOCK;
@@ -22,7 +22,7 @@ public class Buff_Script : MonoBehaviour {
     // Use this for initialization
     void Awake()
     {
-        insntace = this;
+        instance = this;
     }
 
     void Start()

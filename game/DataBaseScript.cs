@@ -448,7 +448,7 @@ public class DataBaseScript : MonoBehaviour
 		return 30 * (data.UpgradeLv[n] + 1);
 	}
 
-	public int Max_Poiton()
+	public int Max_Potion()
 	{
 		GameData data = Singleton<DataManager>.Instance.gameData;
 		return Get_MAXUP_Data(0, data.UpgradeLv[0]);
@@ -460,7 +460,7 @@ public class DataBaseScript : MonoBehaviour
 		return Get_MAXUP_Data(1, data.UpgradeLv[1]);
 	}
 
-	public int Max_Raid_Ticekt()
+	public int Max_Raid_Ticket()
 	{
 		GameData data = Singleton<DataManager>.Instance.gameData;
 		return Get_MAXUP_Data(2, data.UpgradeLv[2]);

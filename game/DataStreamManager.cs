@@ -115,13 +115,13 @@ public class DataStreamManager : MonoBehaviour {
 
                     if (Application.loadedLevelName == "GamePlay")
                     {
-                        Buff_Script.insntace.SetUI();
+                        Buff_Script.instance.SetUI();
                     }
                 }
             }
         }
 
-        if(Singleton<DataManager>.Instance.gameData.RaidTicket < DataBaseScript.instance.Max_Raid_Ticekt())
+        if(Singleton<DataManager>.Instance.gameData.RaidTicket < DataBaseScript.instance.Max_Raid_Ticket())
         {
             if (Time_raid_T > 0f)
             {

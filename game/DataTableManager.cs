@@ -191,7 +191,7 @@ public class DataTableManager : MonoBehaviour {
 			ITEM_NAME = Convert.ToString(str[1]),
 			ITEM_LVLIMIT = Convert.ToByte(str[2]),
 			ITEM_RARITY = Convert.ToByte(str[3]),
-			ITME_TYPE = Convert.ToByte(str[4]),
+			ITEM_TYPE = Convert.ToByte(str[4]),
 			ITEM_DAMAGE = Convert.ToInt32(str[5]),
 			ITEM_ATSPEED = Convert.ToSingle(str[6]),
 			ITEM_DPS = Convert.ToInt32(str[7]),

@@ -1704,8 +1704,8 @@ public class Game_Script : MonoBehaviour{
 
 	public void GetRaid_Ticket(int getraidticket_){
 		RAIDTICKET += getraidticket_;
-		if(RAIDTICKET > DataBaseScript.instance.Max_Raid_Ticekt()){
-			RAIDTICKET = DataBaseScript.instance.Max_Raid_Ticekt();
+		if(RAIDTICKET > DataBaseScript.instance.Max_Raid_Ticket()){
+			RAIDTICKET = DataBaseScript.instance.Max_Raid_Ticket();
 		}
 
 		PLAYDATASAVE();

@@ -219,8 +219,8 @@ public class Game_Script_UI : MonoBehaviour {
 	public void  SetUI_MAX_potion_soulstone()
 	{
 		Label_Max_Soulstone.text= "MAX "+DataBaseScript.instance.Max_Soulstone();
-		Label_Max_Potion.text= "MAX "+DataBaseScript.instance.Max_Poiton();
-		Label_Max_Dstone.text= "MAX "+DataBaseScript.instance.Max_Raid_Ticekt();
+		Label_Max_Potion.text= "MAX "+DataBaseScript.instance.Max_Potion();
+		Label_Max_Dstone.text= "MAX "+DataBaseScript.instance.Max_Raid_Ticket();
 	}
 	
 	/// <summary>

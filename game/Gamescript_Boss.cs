@@ -349,7 +349,7 @@ public class Gamescript_Boss : MonoBehaviour
     private void SetUI_MAX_potion_soulstone()
     {
         Label_Max_Soulstone.text = "MAX " + DataBaseScript.instance.Max_Soulstone();
-        Label_Max_Potion.text = "MAX " + DataBaseScript.instance.Max_Poiton();
+        Label_Max_Potion.text = "MAX " + DataBaseScript.instance.Max_Potion();
     }
     #endregion
 

@@ -251,9 +251,9 @@ public class Potion_Script : MonoBehaviour {
 	{
         Game_Script.instance.POTION += getnumb_;
 		
-		if(DataBaseScript.instance.Max_Poiton() < Game_Script.instance.POTION)
+		if(DataBaseScript.instance.Max_Potion() < Game_Script.instance.POTION)
 		{
-			Game_Script.instance.POTION = DataBaseScript.instance.Max_Poiton();
+			Game_Script.instance.POTION = DataBaseScript.instance.Max_Potion();
 		}
 
 		Game_Script.instance.PLAYDATASAVE();
@@ -267,7 +267,7 @@ public class Potion_Script : MonoBehaviour {
 	{
 		
 // 포션 구매 부분
-		if(DataBaseScript.instance.Max_Poiton() > Game_Script.instance.POTION){
+		if(DataBaseScript.instance.Max_Potion() > Game_Script.instance.POTION){
 			
 			
 			BTN_BUY[0].SetActive(true);
@@ -287,7 +287,7 @@ public class Potion_Script : MonoBehaviour {
 		}
 		
 		
-		if(Game_Script.instance.RAIDTICKET < DataBaseScript.instance.Max_Raid_Ticekt())
+		if(Game_Script.instance.RAIDTICKET < DataBaseScript.instance.Max_Raid_Ticket())
 		{
 			BTN_RAIDTICKET_BUY.SetActive(true);
 			BTN_RAIDTICKET_LOCK.SetActive(false);
@@ -315,7 +315,7 @@ public class Potion_Script : MonoBehaviour {
         }
 
         //레이드티켓
-        if (Game_Script.instance.RAIDTICKET < DataBaseScript.instance.Max_Raid_Ticekt())
+        if (Game_Script.instance.RAIDTICKET < DataBaseScript.instance.Max_Raid_Ticket())
         {
             BTN_SHOP_NORMAL_DSTONE_BUY.SetActive(true);
             BTN_SHOP_NORMAL_DSTONE_LOCK.SetActive(false);

@@ -10,7 +10,7 @@ public class RefWeapon
 	public byte 	ITEM_LVLIMIT;
 
 	public byte		ITEM_RARITY;
-	public byte 	ITME_TYPE;
+	public byte 	ITEM_TYPE;
 	public int 		ITEM_DAMAGE;
 	public float 	ITEM_ATSPEED;
 	public int 		ITEM_DPS;

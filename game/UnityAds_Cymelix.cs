@@ -85,7 +85,7 @@ public class UnityAds_Cymelix : MonoBehaviour
 
         //버프 효과에 출력 해주기
 
-        Buff_Script.insntace.ViewAds(7);
+        Buff_Script.instance.ViewAds(7);
 
     }
 
@@ -141,7 +141,7 @@ public class UnityAds_Cymelix : MonoBehaviour
         EffectManager.instance.SystemMessage(Teststring, 10);
 
         //무료골드 얻기
-        Buff_Script.insntace.ViewAds(5);
+        Buff_Script.instance.ViewAds(5);
     }
 
 
@@ -188,7 +188,7 @@ public class UnityAds_Cymelix : MonoBehaviour
         string Teststring = "+" + 10 + " " + DataTableManager.Instance.GetLanguageData(79);
         EffectManager.instance.SystemMessage(Teststring, 9);
 
-        Buff_Script.insntace.ViewAds(4);
+        Buff_Script.instance.ViewAds(4);
     }
 
     /// <summary>
@@ -222,7 +222,7 @@ public class UnityAds_Cymelix : MonoBehaviour
         EffectManager.instance.AudioPlay(1);
 
         //값 변경 시켜주기
-        Buff_Script.insntace.BuffOn(b_numb);
+        Buff_Script.instance.BuffOn(b_numb);
     }
 
     /// 물약 지급
@@ -264,7 +264,7 @@ public class UnityAds_Cymelix : MonoBehaviour
         Potion_Script.instance.GetPotion(5);
 
         //버프 효과에 출력 해주기
-        Buff_Script.insntace.ViewAds(6);
+        Buff_Script.instance.ViewAds(6);
     }
 
 
@@ -305,7 +305,7 @@ public class UnityAds_Cymelix : MonoBehaviour
         EffectManager.instance.AudioPlay(1);
 
         //레이드 티켓 주가
-        Buff_Script.insntace.ViewAds(8);
+        Buff_Script.instance.ViewAds(8);
 
 
         Game_Script.instance.GetRaid_Ticket(2);

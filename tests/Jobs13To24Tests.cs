@@ -151,7 +151,7 @@ namespace Tests
 			Assert.Equal(50, Game.GEM);
 			Assert.Contains("Label_BUFF_TIME3: 09:5", output);
 			Assert.Contains("Label_BUFF_TIME9: 09:5", output);
-			Buff_Script buffs = Buff_Script.insntace;
+			Buff_Script buffs = Buff_Script.instance;
 			Assert.True(buffs.BTN_BUFF[1].activeSelf && !buffs.BTN_BUFF_LOCK[1].activeSelf);
 			Assert.True(buffs.BTN_BUFF_LOCK[3].activeSelf && !buffs.BTN_BUFF[3].activeSelf);
 			Assert.Equal(1f, buffs.Sprite_Icon_Buff[3].alpha);

@@ -233,7 +233,7 @@ namespace Tests
 			Play.Run("pause");
 			PlayerPrefs.SetString("TIME_SAVE", "" + System.DateTime.Now.AddHours(-10));
 			Play.Run("resume", "wait 0.1");
-			Assert.Equal(DataBaseScript.instance.Max_Raid_Ticekt(), Game_Script.instance.RAIDTICKET);
+			Assert.Equal(DataBaseScript.instance.Max_Raid_Ticket(), Game_Script.instance.RAIDTICKET);
 			Assert.Equal(0f, DataStreamManager.instance.Time_raid_T);
 		}
 

@@ -34,12 +34,12 @@ namespace Tests
 		public void MaximaFollowTheMaxUpLevels()
 		{
 			DataBaseScript rules = Rules(out GameData data);
-			int[] before = { rules.Max_Poiton(), rules.Max_Soulstone(), rules.Max_Raid_Ticekt() };
+			int[] before = { rules.Max_Potion(), rules.Max_Soulstone(), rules.Max_Raid_Ticket() };
 
 			data.UpgradeLv = new[] { 2, 1, 1 };
 
-			Assert.Equal(rules.Get_MAXUP_Data(0, 2), rules.Max_Poiton());
-			Assert.True(rules.Max_Poiton() > before[0] && rules.Max_Soulstone() > before[1] && rules.Max_Raid_Ticekt() > before[2]);
+			Assert.Equal(rules.Get_MAXUP_Data(0, 2), rules.Max_Potion());
+			Assert.True(rules.Max_Potion() > before[0] && rules.Max_Soulstone() > before[1] && rules.Max_Raid_Ticket() > before[2]);
 		}
 
 		[Fact]
