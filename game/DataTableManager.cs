@@ -95,9 +95,7 @@ public class DataTableManager : MonoBehaviour {
 		 float temp_weapon_dam_f 	= temp_weapon_dam + temp_weapon_dam * w_lv * 0.1f * temp_weapon_r;
 		
 		 float temp_weapon_at 		= refWeapon[w_num].ITEM_ATSPEED;
-		 float[] temp_weapon_data 	= {temp_weapon_dam_f,temp_weapon_at};
-		
-		return temp_weapon_data;
+		return new float[] {temp_weapon_dam_f,temp_weapon_at};
 	}
 	/// <summary>
 	/// PlayerPrefs.GetInt returns 0 when "Language" was never saved, so the default is the EN

@@ -429,8 +429,8 @@ public class Game_Script : MonoBehaviour{
 		int ability_ = DataBaseScript.instance.GetSkillAbility(3);
 		Label_Skill_Ability[3].text = DataTableManager.Instance.GetLanguageData(197) +" [99ff00]" + ability_ + "%[-] (" + DataTableManager.Instance.GetLanguageData(218) + ")";
 
-		string ab_ab_ = "[99ff00]" + DataBaseScript.instance.GetSkillAbility_Heal(4) + "%[-] " + DataTableManager.Instance.GetLanguageData(197);
-		Label_Skill_Ability[4].text = ab_ab_ + " / [99ff00]" + DataBaseScript.instance.GetSkillAbility(4) + "[-]" + DataTableManager.Instance.GetLanguageData(247) + " " + DataTableManager.Instance.GetLanguageData(246) + " (" + DataTableManager.Instance.GetLanguageData(217) + ")";
+		string heal_text_ = "[99ff00]" + DataBaseScript.instance.GetSkillAbility_Heal(4) + "%[-] " + DataTableManager.Instance.GetLanguageData(197);
+		Label_Skill_Ability[4].text = heal_text_ + " / [99ff00]" + DataBaseScript.instance.GetSkillAbility(4) + "[-]" + DataTableManager.Instance.GetLanguageData(247) + " " + DataTableManager.Instance.GetLanguageData(246) + " (" + DataTableManager.Instance.GetLanguageData(217) + ")";
 
 
 		Label_Skill_Coldtime[0].text = "(" + DataTableManager.Instance.GetLanguageData(198) + " : " + (int)Skill_Time[0] + DataTableManager.Instance.GetLanguageData(247) + ")";
@@ -639,51 +639,51 @@ public class Game_Script : MonoBehaviour{
 		for(int i = 0 ; i < 5; i++){
 			instance.Enemy_Data[i].M_Lv = MAP_ + (100 * carcul_);
 		}
-		int MOZ = MAP_ + (100 * carcul_);
+		int monlv_ = MAP_ + (100 * carcul_);
 		instance.Enemy_Data[0].MonsterNum =  mon_1;
 		instance.Enemy_Data[1].MonsterNum =  mon_2;
 		instance.Enemy_Data[2].MonsterNum =  mon_3;
 		instance.Enemy_Data[3].MonsterNum =  mon_4;
 		instance.Enemy_Data[4].MonsterNum =  mon_5;
-		instance.Enemy_Data[0].M_DAM =  DataBaseScript.instance.GetMonsterData(mon_1,MOZ)[0] * Plus_2_3_ / 100;
-		instance.Enemy_Data[0].M_AS =  DataBaseScript.instance.GetMonsterData(mon_1,MOZ)[1] * Plus_2_0_ / 100;
-		instance.Enemy_Data[0].M_HP =  DataBaseScript.instance.GetMonsterData(mon_1,MOZ)[2] * Plus_2_2_ / 100;
-		instance.Enemy_Data[0].M_DEF =  DataBaseScript.instance.GetMonsterData(mon_1,MOZ)[3];
-		instance.Enemy_Data[0].M_GOLD =  DataBaseScript.instance.GetMonsterData(mon_1,MOZ)[4];
-		instance.Enemy_Data[0].M_GEM =  DataBaseScript.instance.GetMonsterData(mon_1,MOZ)[5];
-		instance.Enemy_Data[0].M_KEY =  DataBaseScript.instance.GetMonsterData(mon_1,MOZ)[6];
+		instance.Enemy_Data[0].M_DAM =  DataBaseScript.instance.GetMonsterData(mon_1,monlv_)[0] * Plus_2_3_ / 100;
+		instance.Enemy_Data[0].M_AS =  DataBaseScript.instance.GetMonsterData(mon_1,monlv_)[1] * Plus_2_0_ / 100;
+		instance.Enemy_Data[0].M_HP =  DataBaseScript.instance.GetMonsterData(mon_1,monlv_)[2] * Plus_2_2_ / 100;
+		instance.Enemy_Data[0].M_DEF =  DataBaseScript.instance.GetMonsterData(mon_1,monlv_)[3];
+		instance.Enemy_Data[0].M_GOLD =  DataBaseScript.instance.GetMonsterData(mon_1,monlv_)[4];
+		instance.Enemy_Data[0].M_GEM =  DataBaseScript.instance.GetMonsterData(mon_1,monlv_)[5];
+		instance.Enemy_Data[0].M_KEY =  DataBaseScript.instance.GetMonsterData(mon_1,monlv_)[6];
 		
-		instance.Enemy_Data[1].M_DAM =  DataBaseScript.instance.GetMonsterData(mon_2,MOZ)[0] * Plus_2_3_ / 100;
-		instance.Enemy_Data[1].M_AS =  DataBaseScript.instance.GetMonsterData(mon_2,MOZ)[1] * Plus_2_0_ / 100;
-		instance.Enemy_Data[1].M_HP =  DataBaseScript.instance.GetMonsterData(mon_2,MOZ)[2] * Plus_2_2_ / 100;
-		instance.Enemy_Data[1].M_DEF =  DataBaseScript.instance.GetMonsterData(mon_2,MOZ)[3];
-		instance.Enemy_Data[1].M_GOLD =  DataBaseScript.instance.GetMonsterData(mon_2,MOZ)[4];
-		instance.Enemy_Data[1].M_GEM =  DataBaseScript.instance.GetMonsterData(mon_2,MOZ)[5];
-		instance.Enemy_Data[1].M_KEY =  DataBaseScript.instance.GetMonsterData(mon_2,MOZ)[6];
+		instance.Enemy_Data[1].M_DAM =  DataBaseScript.instance.GetMonsterData(mon_2,monlv_)[0] * Plus_2_3_ / 100;
+		instance.Enemy_Data[1].M_AS =  DataBaseScript.instance.GetMonsterData(mon_2,monlv_)[1] * Plus_2_0_ / 100;
+		instance.Enemy_Data[1].M_HP =  DataBaseScript.instance.GetMonsterData(mon_2,monlv_)[2] * Plus_2_2_ / 100;
+		instance.Enemy_Data[1].M_DEF =  DataBaseScript.instance.GetMonsterData(mon_2,monlv_)[3];
+		instance.Enemy_Data[1].M_GOLD =  DataBaseScript.instance.GetMonsterData(mon_2,monlv_)[4];
+		instance.Enemy_Data[1].M_GEM =  DataBaseScript.instance.GetMonsterData(mon_2,monlv_)[5];
+		instance.Enemy_Data[1].M_KEY =  DataBaseScript.instance.GetMonsterData(mon_2,monlv_)[6];
 		
-		instance.Enemy_Data[2].M_DAM =  DataBaseScript.instance.GetMonsterData(mon_3,MOZ)[0] * Plus_2_3_ / 100;
-		instance.Enemy_Data[2].M_AS =  DataBaseScript.instance.GetMonsterData(mon_3,MOZ)[1] * Plus_2_0_ / 100;
-		instance.Enemy_Data[2].M_HP =  DataBaseScript.instance.GetMonsterData(mon_3,MOZ)[2] * Plus_2_2_ / 100;
-		instance.Enemy_Data[2].M_DEF =  DataBaseScript.instance.GetMonsterData(mon_3,MOZ)[3];
-		instance.Enemy_Data[2].M_GOLD =  DataBaseScript.instance.GetMonsterData(mon_3,MOZ)[4];
-		instance.Enemy_Data[2].M_GEM =  DataBaseScript.instance.GetMonsterData(mon_3,MOZ)[5];
-		instance.Enemy_Data[2].M_KEY =  DataBaseScript.instance.GetMonsterData(mon_3,MOZ)[6];
+		instance.Enemy_Data[2].M_DAM =  DataBaseScript.instance.GetMonsterData(mon_3,monlv_)[0] * Plus_2_3_ / 100;
+		instance.Enemy_Data[2].M_AS =  DataBaseScript.instance.GetMonsterData(mon_3,monlv_)[1] * Plus_2_0_ / 100;
+		instance.Enemy_Data[2].M_HP =  DataBaseScript.instance.GetMonsterData(mon_3,monlv_)[2] * Plus_2_2_ / 100;
+		instance.Enemy_Data[2].M_DEF =  DataBaseScript.instance.GetMonsterData(mon_3,monlv_)[3];
+		instance.Enemy_Data[2].M_GOLD =  DataBaseScript.instance.GetMonsterData(mon_3,monlv_)[4];
+		instance.Enemy_Data[2].M_GEM =  DataBaseScript.instance.GetMonsterData(mon_3,monlv_)[5];
+		instance.Enemy_Data[2].M_KEY =  DataBaseScript.instance.GetMonsterData(mon_3,monlv_)[6];
 		
-		instance.Enemy_Data[3].M_DAM =  DataBaseScript.instance.GetMonsterData(mon_4,MOZ)[0] * Plus_2_3_ / 100;
-		instance.Enemy_Data[3].M_AS =  DataBaseScript.instance.GetMonsterData(mon_4,MOZ)[1] * Plus_2_0_ / 100;
-		instance.Enemy_Data[3].M_HP =  DataBaseScript.instance.GetMonsterData(mon_4,MOZ)[2] * Plus_2_2_ / 100;
-		instance.Enemy_Data[3].M_DEF =  DataBaseScript.instance.GetMonsterData(mon_4,MOZ)[3];
-		instance.Enemy_Data[3].M_GOLD =  DataBaseScript.instance.GetMonsterData(mon_4,MOZ)[4];
-		instance.Enemy_Data[3].M_GEM =  DataBaseScript.instance.GetMonsterData(mon_4,MOZ)[5];
-		instance.Enemy_Data[3].M_KEY =  DataBaseScript.instance.GetMonsterData(mon_4,MOZ)[6];
+		instance.Enemy_Data[3].M_DAM =  DataBaseScript.instance.GetMonsterData(mon_4,monlv_)[0] * Plus_2_3_ / 100;
+		instance.Enemy_Data[3].M_AS =  DataBaseScript.instance.GetMonsterData(mon_4,monlv_)[1] * Plus_2_0_ / 100;
+		instance.Enemy_Data[3].M_HP =  DataBaseScript.instance.GetMonsterData(mon_4,monlv_)[2] * Plus_2_2_ / 100;
+		instance.Enemy_Data[3].M_DEF =  DataBaseScript.instance.GetMonsterData(mon_4,monlv_)[3];
+		instance.Enemy_Data[3].M_GOLD =  DataBaseScript.instance.GetMonsterData(mon_4,monlv_)[4];
+		instance.Enemy_Data[3].M_GEM =  DataBaseScript.instance.GetMonsterData(mon_4,monlv_)[5];
+		instance.Enemy_Data[3].M_KEY =  DataBaseScript.instance.GetMonsterData(mon_4,monlv_)[6];
 		
-		instance.Enemy_Data[4].M_DAM =  DataBaseScript.instance.GetMonsterData(mon_5,MOZ)[0] * Plus_2_3_ / 100;
-		instance.Enemy_Data[4].M_AS =  DataBaseScript.instance.GetMonsterData(mon_5,MOZ)[1] * Plus_2_0_ / 100;
-		instance.Enemy_Data[4].M_HP =  DataBaseScript.instance.GetMonsterData(mon_5,MOZ)[2] * Plus_2_2_ / 100;
-		instance.Enemy_Data[4].M_DEF =  DataBaseScript.instance.GetMonsterData(mon_5,MOZ)[3];
-		instance.Enemy_Data[4].M_GOLD =  DataBaseScript.instance.GetMonsterData(mon_5,MOZ)[4];
-		instance.Enemy_Data[4].M_GEM =  DataBaseScript.instance.GetMonsterData(mon_5,MOZ)[5];
-		instance.Enemy_Data[4].M_KEY =  DataBaseScript.instance.GetMonsterData(mon_5,MOZ)[6];
+		instance.Enemy_Data[4].M_DAM =  DataBaseScript.instance.GetMonsterData(mon_5,monlv_)[0] * Plus_2_3_ / 100;
+		instance.Enemy_Data[4].M_AS =  DataBaseScript.instance.GetMonsterData(mon_5,monlv_)[1] * Plus_2_0_ / 100;
+		instance.Enemy_Data[4].M_HP =  DataBaseScript.instance.GetMonsterData(mon_5,monlv_)[2] * Plus_2_2_ / 100;
+		instance.Enemy_Data[4].M_DEF =  DataBaseScript.instance.GetMonsterData(mon_5,monlv_)[3];
+		instance.Enemy_Data[4].M_GOLD =  DataBaseScript.instance.GetMonsterData(mon_5,monlv_)[4];
+		instance.Enemy_Data[4].M_GEM =  DataBaseScript.instance.GetMonsterData(mon_5,monlv_)[5];
+		instance.Enemy_Data[4].M_KEY =  DataBaseScript.instance.GetMonsterData(mon_5,monlv_)[6];
 
 		if(mon_1 != 0){
 			EnemyType[0] = DataTableManager.Instance.refMonster[mon_1].E_TYPE;
@@ -1116,9 +1116,9 @@ public class Game_Script : MonoBehaviour{
 	}
 
 	public void CheckAttack_Player_New(int VAL , int AT_TYP , int playernumb_){
-		int[] player_ai = new int[2];
-		player_ai[0] = VAL;
-		player_ai[1] = playernumb_;
+		int[] damage_playernumb = new int[2];
+		damage_playernumb[0] = VAL;
+		damage_playernumb[1] = playernumb_;
 		switch(AT_TYP){
 		case 0://Attack ONE
 			int oneturn = 0;
@@ -1139,11 +1139,11 @@ public class Game_Script : MonoBehaviour{
 					}
 				}
 			}
-			ENEMYOB[oneturn].SendMessage("HIT_NEW",player_ai,SendMessageOptions.DontRequireReceiver);
+			ENEMYOB[oneturn].SendMessage("HIT_NEW",damage_playernumb,SendMessageOptions.DontRequireReceiver);
 			break;
 		case 1://Attack ALL
 			for(int i = 0 ; i < 5; i++){
-				ENEMYOB[i].SendMessage("HIT_NEW",player_ai,SendMessageOptions.DontRequireReceiver);
+				ENEMYOB[i].SendMessage("HIT_NEW",damage_playernumb,SendMessageOptions.DontRequireReceiver);
 			}
 			break;
 		}
@@ -1546,11 +1546,11 @@ public class Game_Script : MonoBehaviour{
 		if(Singleton< DataManager >.Instance.gameData.ClearStage >=  DataBaseScript.instance.MIN_REBIRTH_STAGE){
 			PlayerPrefs.SetInt("REBIRTHSTAGE",NowWave);
 			int rebirth_ = Singleton< DataManager >.Instance.gameData.ClearStage;
-			double key2xd_ =DataBaseScript.instance.GetKey_Rebirth(rebirth_,2);
+			double key_ads_ =DataBaseScript.instance.GetKey_Rebirth(rebirth_,2);
 			double honerd_ = DataBaseScript.instance.GetHoner_Rebirth(rebirth_);
 			HONER += honerd_;
 			PlayerPrefs.SetInt("HONER_INS",(int)honerd_);
-			KEY += key2xd_;
+			KEY += key_ads_;
 			GOLD= 0;
 			NowWave=0;
 
@@ -1563,7 +1563,7 @@ public class Game_Script : MonoBehaviour{
 				StartCoroutine("WaitRebirth");
 				SocialManager.instance.RankEnd(8,Singleton< DataManager >.Instance.gameData.MAX_REBIRTH);
 
-				PlayerPrefs.SetInt("KEY_INS",(int)key2xd_);
+				PlayerPrefs.SetInt("KEY_INS",(int)key_ads_);
 				Application.LoadLevel("Loading_Rebirth");
 		}else{
 			print("not enough max stage");

@@ -118,11 +118,11 @@ public class Game_Script_Artipact : MonoBehaviour
     }
     public void SetTimeScale()
     {
-        int _type_ = Singleton<DataManager>.Instance.gameData.ArtipactLv[0];
-        Time.timeScale = 1 + (0.01f * DataBaseScript.instance.GetArtipactValue(0, _type_));
+        int lv_ = Singleton<DataManager>.Instance.gameData.ArtipactLv[0];
+        Time.timeScale = 1 + (0.01f * DataBaseScript.instance.GetArtipactValue(0, lv_));
         Debug.Log("TIME SCALE = " + Time.timeScale);
 
-        TimeSpeed = DataBaseScript.instance.GetArtipactValue(0, _type_);
+        TimeSpeed = DataBaseScript.instance.GetArtipactValue(0, lv_);
     }
     void SetUI_Once()
     {

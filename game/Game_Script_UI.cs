@@ -616,9 +616,9 @@ public class Game_Script_UI : MonoBehaviour {
 		EffectManager.instance.AudioPlay( 0 );		
 	}
 	
-	private  void  Select_Top_Artifact(  int  getstskill_int_)
+	private  void  Select_Top_Artifact(  int  getsts_int_)
 	{	
-		UI_State_Artipact  =  getstskill_int_  ;		
+		UI_State_Artipact  =  getsts_int_  ;		
 		SETUI(); 					
 		EffectManager.instance.AudioPlay( 0 );		
 	}

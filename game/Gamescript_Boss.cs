@@ -257,8 +257,8 @@ public class Gamescript_Boss : MonoBehaviour
     #region 순위표 리더보드
     void Dps_Rank()
     {
-        int dood_ = DataBaseScript.instance.GetDps_With_Lv(DataBaseScript.instance.RAID_DEFAULT_LV);
-        SocialManager.instance.RankEnd(9, dood_);
+        int dps_ = DataBaseScript.instance.GetDps_With_Lv(DataBaseScript.instance.RAID_DEFAULT_LV);
+        SocialManager.instance.RankEnd(9, dps_);
 
     }
     #endregion

@@ -177,8 +177,7 @@ public class MonsterScript : MonoBehaviour {
 			AS = Game_Script.instance.Player_Data [Num].M_AS;
 			DEF = Game_Script.instance.Player_Data [Num].M_DEF;
 			
-			int TempHpValue = Game_Script.instance.Player_Data [Num].M_HP - MaxHP;
-			HP = HP + TempHpValue;
+			HP = HP + (Game_Script.instance.Player_Data [Num].M_HP - MaxHP);
 			MaxHP = Game_Script.instance.Player_Data [Num].M_HP;
 
 
@@ -649,7 +648,7 @@ public class MonsterScript : MonoBehaviour {
 				
 				// Bones are built like gold. Example: KEY 10 with buff 1 and GetBonePlus 50 gives
 				// 10 + 10 + 5 = 25.
-				int MakeGold44 = (int)(KEY * Game_Script_Artipact.instance.GetBonePlus * 0.01f);
+				int MakeBonePlus = (int)(KEY * Game_Script_Artipact.instance.GetBonePlus * 0.01f);
 
 				int MakeBone = 0;
 
@@ -659,7 +658,7 @@ public class MonsterScript : MonoBehaviour {
 					
 				}
 
-				int ReKey = KEY + MakeBone + MakeGold44;
+				int ReKey = KEY + MakeBone + MakeBonePlus;
 
 				if(PlayerPrefs.GetInt("Q_GOLD") == 0){
 					
@@ -720,7 +719,7 @@ public class MonsterScript : MonoBehaviour {
 
 			StartCoroutine("DamageRgb");
 
-			GameObject HIT_HIT = (GameObject)Instantiate(Manager_Effect.instance.EF_HIT[1], transform.position, transform.rotation);
+			Instantiate(Manager_Effect.instance.EF_HIT[1], transform.position, transform.rotation);
 
 
 
@@ -794,7 +793,7 @@ public class MonsterScript : MonoBehaviour {
 			StartCoroutine("DamageRgb");
 
 
-			GameObject HIT_HIT = (GameObject)Instantiate(Manager_Effect.instance.EF_HIT[1], transform.position, transform.rotation);
+			Instantiate(Manager_Effect.instance.EF_HIT[1], transform.position, transform.rotation);
 			
 			
 			
@@ -863,9 +862,7 @@ public class MonsterScript : MonoBehaviour {
 			if(Num == 0 && PlayerBool && Plus_Script.instance.SP_BOOL[2]){
 
 				// Integer reduction. Example: 150 damage with value 20 gives 150 - 30 = 120.
-				int PersentToDAMAGE = DAM_INT - ((DAM_INT * Plus_Script.instance.SP_VALUE[2]) / 100);
-
-				DAM_INT = PersentToDAMAGE;
+				DAM_INT = DAM_INT - ((DAM_INT * Plus_Script.instance.SP_VALUE[2]) / 100);
 
 				UIEF_W_Script.instance.Make_Text_Passive (1, 0, DataBaseScript.instance.GetData_Speacial_Name (0, 2));
 			}
@@ -909,9 +906,7 @@ public class MonsterScript : MonoBehaviour {
 
 			if(Num == 4 && PlayerBool && Plus_Script.instance.SP_BOOL[17]){
 				
-				int PersentToDAMAGE = DAM_INT - ((DAM_INT * Plus_Script.instance.SP_VALUE[17]) / 100);
-				
-				DAM_INT = PersentToDAMAGE;
+				DAM_INT = DAM_INT - ((DAM_INT * Plus_Script.instance.SP_VALUE[17]) / 100);
 				
 				UIEF_W_Script.instance.Make_Text_Passive (1, 4, DataBaseScript.instance.GetData_Speacial_Name (4, 1));
 			}
@@ -944,7 +939,7 @@ public class MonsterScript : MonoBehaviour {
 
 			StartCoroutine("DamageRgb");
 
-			GameObject HIT_HIT = (GameObject)Instantiate(Manager_Effect.instance.EF_HIT[1], transform.position, transform.rotation);
+			Instantiate(Manager_Effect.instance.EF_HIT[1], transform.position, transform.rotation);
 
 			
 			// Random.Range(0,100) here returns 0 to 99, unlike the 1 to 100 range in the magic
@@ -964,19 +959,19 @@ public class MonsterScript : MonoBehaviour {
 			}else{
 				
 				// Chooses which EF_TEXT prefab shows a normal hit: 0 for players, 2 for enemies.
-				int T11 = 0;
+				int TextNum = 0;
 				
 				if (PlayerBool){
 				
-					T11 = 0;
+					TextNum = 0;
 				
 				}else{
 					
-					T11 = 2;
+					TextNum = 2;
 				}
 
 				if(PlayerPrefs.GetInt("Q_TEXTIMG")==0){
-					GameObject TextBase = (GameObject)Instantiate(Manager_Effect.instance.EF_TEXT[T11], transform.position + new Vector3(0,0.1f,0), transform.rotation);		
+					GameObject TextBase = (GameObject)Instantiate(Manager_Effect.instance.EF_TEXT[TextNum], transform.position + new Vector3(0,0.1f,0), transform.rotation);		
 					
 					TextBase.SendMessage("SetTextData", DAM_INT);
 
@@ -1022,7 +1017,7 @@ public class MonsterScript : MonoBehaviour {
 
 			StartCoroutine ("DamageRgb");
 		
-			GameObject HIT_HIT = (GameObject)Instantiate (Manager_Effect.instance.EF_HIT [1], transform.position, transform.rotation);
+			Instantiate (Manager_Effect.instance.EF_HIT [1], transform.position, transform.rotation);
 		
 			
 			int ReRandom = Random.Range (0, 100);
@@ -1040,20 +1035,20 @@ public class MonsterScript : MonoBehaviour {
 			
 			} else {
 			
-				int T11 = 0;
+				int TextNum = 0;
 			
 				if (PlayerBool) {
 				
-					T11 = 0;
+					TextNum = 0;
 				
 				} else {
 				
-					T11 = 2;
+					TextNum = 2;
 				}
 			
 				if (PlayerPrefs.GetInt ("Q_TEXTIMG") == 0) {
 				
-					GameObject TextBase = (GameObject)Instantiate (Manager_Effect.instance.EF_TEXT [T11], transform.position + new Vector3 (0, 0.1f, 0), transform.rotation);		
+					GameObject TextBase = (GameObject)Instantiate (Manager_Effect.instance.EF_TEXT [TextNum], transform.position + new Vector3 (0, 0.1f, 0), transform.rotation);		
 				
 					TextBase.SendMessage ("SetTextData", DAM_INT);
 				}

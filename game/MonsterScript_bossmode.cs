@@ -89,8 +89,8 @@ public class MonsterScript_bossmode : MonoBehaviour
     }
 	void ChangeAnimation()
 	{
-		int checkNum = Gamescript_Boss.instance.Enemy_Data[Num].MonsterNum;
-		Mon_Ani_Img.runtimeAnimatorController = InGame_ObjectManager.instance.Enemy_Ani[checkNum] as RuntimeAnimatorController;
+		int AniNum = Gamescript_Boss.instance.Enemy_Data[Num].MonsterNum;
+		Mon_Ani_Img.runtimeAnimatorController = InGame_ObjectManager.instance.Enemy_Ani[AniNum];
 	}
 
     public void GetData_NotReset()
@@ -101,7 +101,6 @@ public class MonsterScript_bossmode : MonoBehaviour
 
         if (PlayerBool)
 		{
-			int Check;
 
 		
 
@@ -109,8 +108,7 @@ public class MonsterScript_bossmode : MonoBehaviour
             AS = Gamescript_Boss.instance.Player_Data[Num].M_AS;                       
 
             DEF = Gamescript_Boss.instance.Player_Data[Num].M_DEF;
-            Check = Gamescript_Boss.instance.Player_Data[Num].M_HP - MaxHP;
-            HP = HP + Check;
+            HP = HP + (Gamescript_Boss.instance.Player_Data[Num].M_HP - MaxHP);
             MaxHP = Gamescript_Boss.instance.Player_Data[Num].M_HP;
 
         }
@@ -428,8 +426,8 @@ public class MonsterScript_bossmode : MonoBehaviour
 
 
 
-                GameObject OBGOLD = Instantiate(InGame_ObjectManager.instance.Ob_BONE, transform.position + POS, transform.rotation) as GameObject;
-                OBGOLD.SendMessage("SetNumber", KEY, SendMessageOptions.DontRequireReceiver);
+                GameObject OBBONE = Instantiate(InGame_ObjectManager.instance.Ob_BONE, transform.position + POS, transform.rotation) as GameObject;
+                OBBONE.SendMessage("SetNumber", KEY, SendMessageOptions.DontRequireReceiver);
             }
         }
     }
@@ -489,7 +487,7 @@ public class MonsterScript_bossmode : MonoBehaviour
 
     public void HIT_SKILL_NEW(int DAM_INT,int HERO_NUM_)
     {
-		int Data_Is  = DataBaseScript.instance.GET_PLUS_DATA_END(Singleton<DataManager>.Instance.gameData.HeroPlus[HERO_NUM_])[4];
+		int PLUS_MAGICAL_CRITICAL  = DataBaseScript.instance.GET_PLUS_DATA_END(Singleton<DataManager>.Instance.gameData.HeroPlus[HERO_NUM_])[4];
 
         if (!Death_Bool)
         {
@@ -499,7 +497,7 @@ public class MonsterScript_bossmode : MonoBehaviour
             int Check_Ran = Random.Range(1, 101);
             if (Check_Ran <= Gamescript_Boss.instance.Persent_Critical_magic && !PlayerBool)
             {
-                DAM_INT = DAM_INT + ((DAM_INT * (Gamescript_Boss.instance.Damage_Critical_magic+Data_Is)/ 100));
+                DAM_INT = DAM_INT + ((DAM_INT * (Gamescript_Boss.instance.Damage_Critical_magic+PLUS_MAGICAL_CRITICAL)/ 100));
 
                 if (PlayerPrefs.GetInt("Q_TEXTIMG") == 0)
                 {
@@ -533,8 +531,7 @@ public class MonsterScript_bossmode : MonoBehaviour
 
             if (Num == 0 && PlayerBool && Gamescript_Boss.instance.SP_BOOL[2])
             {
-                int SET = DAM_INT - ((DAM_INT * Gamescript_Boss.instance.SP_VALUE[2]) / 100);
-                DAM_INT = SET;
+                DAM_INT = DAM_INT - ((DAM_INT * Gamescript_Boss.instance.SP_VALUE[2]) / 100);
                 UIEF_W_Script.instance.Make_Text_Passive(1,0,DataBaseScript.instance.GetData_Speacial_Name(0,2));
 
             }
@@ -578,8 +575,7 @@ public class MonsterScript_bossmode : MonoBehaviour
             }
             if (Num == 4 && PlayerBool && Gamescript_Boss.instance.SP_BOOL[17])
             {
-                int SET = DAM_INT - ((DAM_INT * Gamescript_Boss.instance.SP_VALUE[17]) / 100);
-                DAM_INT = SET;
+                DAM_INT = DAM_INT - ((DAM_INT * Gamescript_Boss.instance.SP_VALUE[17]) / 100);
                 UIEF_W_Script.instance.Make_Text_Passive(1,4,DataBaseScript.instance.GetData_Speacial_Name(4,1));
 
             }
@@ -620,18 +616,18 @@ public class MonsterScript_bossmode : MonoBehaviour
             }
             else
             {
-                int IntData = 0;
+                int TextNum = 0;
                 if (PlayerBool)
                 {
-                    IntData = 0;
+                    TextNum = 0;
                 }
                 else
                 {
-                    IntData = 2;
+                    TextNum = 2;
                 }
                 if (PlayerPrefs.GetInt("Q_TEXTIMG") == 0)
                 {
-                    GameObject OBEF = Instantiate(Manager_Effect.instance.EF_TEXT[IntData], transform.position + new Vector3(0f, 0.1f, 0f), transform.rotation) as GameObject;
+                    GameObject OBEF = Instantiate(Manager_Effect.instance.EF_TEXT[TextNum], transform.position + new Vector3(0f, 0.1f, 0f), transform.rotation) as GameObject;
                     OBEF.SendMessage("SetTextData", DAM_INT);
                 }
             }
@@ -672,18 +668,18 @@ public class MonsterScript_bossmode : MonoBehaviour
             }
             else
             {
-                int IntData = 0;
+                int TextNum = 0;
                 if (PlayerBool)
                 {
-                    IntData = 0;
+                    TextNum = 0;
                 }
                 else
                 {
-                    IntData = 2;
+                    TextNum = 2;
                 }
                 if (PlayerPrefs.GetInt("Q_TEXTIMG") == 0)
                 {
-                    GameObject OBEF = Instantiate(Manager_Effect.instance.EF_TEXT[IntData], transform.position + new Vector3(0f, 0.1f, 0f), transform.rotation) as GameObject;
+                    GameObject OBEF = Instantiate(Manager_Effect.instance.EF_TEXT[TextNum], transform.position + new Vector3(0f, 0.1f, 0f), transform.rotation) as GameObject;
                     OBEF.SendMessage("SetTextData", DAM_INT);
                 }
             }

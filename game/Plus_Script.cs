@@ -296,7 +296,6 @@ public class Plus_Script : MonoBehaviour
         //버프적용
 		int asset_1 = (int)((float)HD[0] * (float)DataBaseScript.instance.GetAdded_Data()[1] * 0.01f);
 		int asset_2 = (int)((float)HD[2] * (float)DataBaseScript.instance.GetAdded_Data()[2] * 0.01f);
-		int asset_3_default = DataBaseScript.instance.GetAdded_Data()[3];
 
 		int asset_3 = (int)((float)HD[1] * (float)DataBaseScript.instance.GetAdded_Data()[3] * 0.01f);
 
@@ -515,10 +514,10 @@ public class Plus_Script : MonoBehaviour
 			Label_PlusData[i].text    = ""+DataBaseScript.instance.OutData_All_Plus_String_with_Type(i);
 			
 			//영웅 플러스에 따른 이미지
-			bool restart_ = false;
-			restart_ = DataBaseScript.instance.Check_Plus_Ability_Bool(i,plus);
+			bool open_ = false;
+			open_ = DataBaseScript.instance.Check_Plus_Ability_Bool(i,plus);
 			
-			if(restart_)
+			if(open_)
 			{
 				Sprite_Flame_Plus[i].color = new Color(255f/255f, 164f/255f, 0f/255f, 255f/255f);
 				Sprite_Flame_Plus[i].alpha = 1f;

@@ -146,7 +146,7 @@ public class Potion_Script : MonoBehaviour {
 				}
 				
 				BAR_HP[i].value = (float) PlayerSc[i].HP /(float) PlayerSc[i].MaxHP;
-				BAR_HP_after[i].value = (float) AfterHp[i] / (float) PlayerSc[i].MaxHP;
+				BAR_HP_after[i].value = AfterHp[i] / (float) PlayerSc[i].MaxHP;
 			
 				//레이블.
 				//내용물 HP/ MaxHP;
@@ -185,9 +185,7 @@ public class Potion_Script : MonoBehaviour {
 			
 			Game_Script.instance.POTION -= 1;
 			
-			int calhp = 25;
-			
-			Game_Script.instance.HealOne(h_num_,calhp);
+			Game_Script.instance.HealOne(h_num_,25);
 			
 			Instantiate(Manager_Effect.instance.EF_ETC[7],PlayerSc[h_num_].transform.position,transform.rotation);
 			Instantiate(Manager_Effect.instance.EF_ETC[3],Sprite_P_Btn[h_num_].gameObject.transform.position,transform.rotation);
@@ -200,10 +198,10 @@ public class Potion_Script : MonoBehaviour {
 	
 	void buypotion_gem()
 	{
-		int n_dstone_ =DataBaseScript.instance.PRICE_POTION;
-		if(Game_Script.instance.GEM >= n_dstone_)
+		int n_potion_ =DataBaseScript.instance.PRICE_POTION;
+		if(Game_Script.instance.GEM >= n_potion_)
 		{
-			Game_Script.instance.GEM -= n_dstone_;
+			Game_Script.instance.GEM -= n_potion_;
 			GetPotion(100);
 			UIEF_W_Script.instance.Make_UI_Effect(0);
 			EffectManager.instance.AudioPlay(1);
@@ -217,11 +215,11 @@ public class Potion_Script : MonoBehaviour {
 	
 	void buysoulstone_gem()
 	{
-		int n_dstone_ =DataBaseScript.instance.PRICE_SOULSTONE;
+		int n_soulstone_ =DataBaseScript.instance.PRICE_SOULSTONE;
 		
-		if(Game_Script.instance.GEM >= n_dstone_)
+		if(Game_Script.instance.GEM >= n_soulstone_)
 		{
-			Game_Script.instance.GEM -= n_dstone_;
+			Game_Script.instance.GEM -= n_soulstone_;
 			
 			Game_Script.instance.Get_SoulStone(100);
 			UIEF_W_Script.instance.Make_UI_Effect(0);

@@ -125,7 +125,7 @@ public class Skill_Script : MonoBehaviour
         // 전부 다 뒤지지 않았으면 무궁무진 돌림.
         if (DeathAllBool == false)
         {
-            int slotb = 1000;
+            int TriesLeft = 1000;
             // Draws random slots until a living one comes up; when targeting is on, every draw is
             // replaced by TargettingNum. The counter caps the loop at 1001 passes.
             while (NextAttackBool)
@@ -145,11 +145,11 @@ public class Skill_Script : MonoBehaviour
                 }
 
                 // 무한루프 방지
-                if (slotb <= 0)
+                if (TriesLeft <= 0)
                 {
                     NextAttackBool = false;
                 }
-                slotb--;
+                TriesLeft--;
             }
         }
 

@@ -127,9 +127,9 @@ public class Skill_Script_boss : MonoBehaviour
         // 전부 다 뒤지지 않았으면 무궁무진 돌림.
         if (DeathAllBool == false)
         {
-            int slotb = 1000;
+            int TriesLeft = 1000;
             // Each pass draws a slot from 0 to 4, or takes TargettingNum while targeting is on,
-            // and stops at the first living monster. slotb bounds the search to 1001 passes.
+            // and stops at the first living monster. TriesLeft bounds the search to 1001 passes.
             while (NextAttackBool)
             {
                 int RandomNum = Random.Range(0, 5);
@@ -147,11 +147,11 @@ public class Skill_Script_boss : MonoBehaviour
                 }
 
                 // 무한루프 방지
-                if (slotb <= 0)
+                if (TriesLeft <= 0)
                 {
                     NextAttackBool = false;
                 }
-                slotb--;
+                TriesLeft--;
             }
         }
 

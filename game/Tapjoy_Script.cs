@@ -61,8 +61,7 @@ public class Tapjoy_Script : MonoBehaviour
         // not turned into gems again.
         Prime31.Tapjoy.spendCurrency(getpoint);
         EffectManager.instance.AudioPlay(1);
-        string Teststring = "+" + getpoint + " " + DataTableManager.Instance.GetLanguageData(79);
-        EffectManager.instance.SystemMessage(Teststring, 9);
+        EffectManager.instance.SystemMessage("+" + getpoint + " " + DataTableManager.Instance.GetLanguageData(79), 9);
     }
     }
 

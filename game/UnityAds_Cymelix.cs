@@ -137,8 +137,7 @@ public class UnityAds_Cymelix : MonoBehaviour
         Game_Script.instance.GOLD += AddGold;
         Game_Script.instance.PLAYDATASAVE();
         EffectManager.instance.AudioPlay(1);
-        string Teststring = "+" + AddGold + " " + DataTableManager.Instance.GetLanguageData(78);
-        EffectManager.instance.SystemMessage(Teststring, 10);
+        EffectManager.instance.SystemMessage("+" + AddGold + " " + DataTableManager.Instance.GetLanguageData(78), 10);
 
         //무료골드 얻기
         Buff_Script.instance.ViewAds(5);
@@ -185,8 +184,7 @@ public class UnityAds_Cymelix : MonoBehaviour
         // to change together.
         Game_Script.instance.GetGem_InGame(10);
         EffectManager.instance.AudioPlay(1);
-        string Teststring = "+" + 10 + " " + DataTableManager.Instance.GetLanguageData(79);
-        EffectManager.instance.SystemMessage(Teststring, 9);
+        EffectManager.instance.SystemMessage("+" + 10 + " " + DataTableManager.Instance.GetLanguageData(79), 9);
 
         Buff_Script.instance.ViewAds(4);
     }
