@@ -143,7 +143,8 @@ namespace Start
 			objects.Ob_SOULSTONE = Drop("Ob_SOULSTONE", Item_Drop.ITEMTYPE.SOULSTONE, 1, boss);
 			objects.Ob_HEAL = Blank.Prefab<Item_Heal>("Ob_HEAL").gameObject;
 			objects.Ob_HEAL.GetComponent<Item_Heal>().Heal_Persent = 20;
-			int[] types = { 0, 0, 1, 2, 6 };
+			Skill_Script.SKILLTYPE[] types = { Skill_Script.SKILLTYPE.NORMALATTACK, Skill_Script.SKILLTYPE.NORMALATTACK,
+				Skill_Script.SKILLTYPE.ALLATTACK, Skill_Script.SKILLTYPE.ALLHEAL, Skill_Script.SKILLTYPE.TAUNTHEAL };
 			objects.Ob_Skill = Enumerable.Range(0, 5).Select(i =>
 			{
 				GameObject skill = Player.Prefab("Ob_Skill" + i);
@@ -158,7 +159,7 @@ namespace Start
 				{
 					Skill_Script s = skill.AddComponent<Skill_Script>();
 					s.Skill_Num = i;
-					s.Skill_Type = (Skill_Script.SKILLTYPE)types[i];
+					s.Skill_Type = types[i];
 					s.ADDED_NUMB = i == 1 ? 2 : 0;
 				}
 				skill.AddComponent<Des_Time>().DESTIME = 1f;

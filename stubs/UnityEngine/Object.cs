@@ -321,7 +321,7 @@ namespace UnityEngine
 		object waiting;
 		float wakeTime;
 
-		/// <summary>Resumes the routine when what it waits for is over; false once it has ended.</summary>
+		/// <summary>Resumes the routine when what it waits for is over.</summary>
 		internal void Step(MonoBehaviour owner)
 		{
 			if (begun)
