@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-	public class Jobs25To36Tests
+	public class DungeonsOptionsAndPluginsTests
 	{
 		static GameData Data { get { return Singleton<DataManager>.Instance.gameData; } }
 
@@ -302,7 +302,7 @@ namespace Tests
 		[Fact]
 		public void ButtonsBackKeyFadesAndLoadingMoveBetweenScenes()
 		{
-			string output = Play.Boot(Play.NewPrefs(), "wait 0.5");
+			Play.Boot(Play.NewPrefs(), "wait 0.5");
 			Assert.Equal("Main", Application.loadedLevelName);
 			Play.Run("wait 1");
 			Assert.Equal("Loading", Application.loadedLevelName);

@@ -7,8 +7,8 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Jobs 1 to 12: boot, labels, save, battle, loot, taps, skills, recovery, potions, upgrades, plus, specials.</summary>
-	public class Jobs01To12Tests
+	/// <summary>Boot, labels, save, battle, loot, taps, skills, recovery, potions, upgrades, plus, specials.</summary>
+	public class BattleAndHeroTests
 	{
 		static GameData Saved { get { return Singleton<DataManager>.Instance.gameData; } }
 		static Game_Script Game { get { return Game_Script.instance; } }

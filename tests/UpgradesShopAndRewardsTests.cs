@@ -5,13 +5,13 @@ using Xunit;
 
 namespace Tests
 {
-	public class Jobs13To24Tests
+	public class UpgradesShopAndRewardsTests
 	{
 		static GameData Data { get { return Singleton<DataManager>.Instance.gameData; } }
 		static Game_Script Game { get { return Game_Script.instance; } }
 
 		/// <summary>A new game in GamePlay with the help screen closed; saved values set first, as a save would hold them.</summary>
-		static string Start(Action<GameData> saved = null)
+		static string NewGame(Action<GameData> saved = null)
 		{
 			string output = Play.Boot(Play.NewPrefs());
 			saved?.Invoke(Data);
@@ -31,7 +31,7 @@ namespace Tests
 		[Fact]
 		public void HeroRankCostsBonesAndChangesStarsSkinAndStats()
 		{
-			Start(d => d.HeroRank[1] = 4);
+			NewGame(d => d.HeroRank[1] = 4);
 			Game.BONE = 600;
 			string output = Play.Run("send Game_Script_Armor Buy_Hero 0", "send Game_Script_Armor Buy_Hero 0", "send Game_Script_Armor Buy_Hero 1");
 
@@ -59,7 +59,7 @@ namespace Tests
 		[Fact]
 		public void ArmorCostsTheHerosMaterials()
 		{
-			Start();
+			NewGame();
 			Game.Material_Armor[0] = 7;
 			Game.Material_Armor[2] = 1;
 			Play.Run("send Equipment_Script upgrade_armor_1_hero 0", "send Equipment_Script upgrade_armor_1_hero 0",
@@ -78,7 +78,7 @@ namespace Tests
 		[Fact]
 		public void PowerUpsCostBonesRaiseDamageAndLightTheRedPoint()
 		{
-			Start();
+			NewGame();
 			Game.BONE = 30;
 			Play.Run("wait 1");
 			Assert.True(Game_Script_Artipact.instance.RedPoint_PU.activeSelf);
@@ -98,7 +98,7 @@ namespace Tests
 		[Fact]
 		public void ArtifactsCostGemsOrKeysStopAtTheirMaximumAndShowInTheInfo()
 		{
-			Start(d => d.ArtipactLv[14] = 10);
+			NewGame(d => d.ArtipactLv[14] = 10);
 			Game.GEM = 30;
 			Game.KEY = 5;
 			Play.Run("send Game_Script_Artipact Buy_Artipact 0", "send Game_Script_Artipact Buy_Artipact 0", "send Game_Script_Artipact Buy_Artipact 2");
@@ -119,7 +119,7 @@ namespace Tests
 		[Fact]
 		public void MaxUpCostsGemsAndRaisesTheStockMaximum()
 		{
-			Start();
+			NewGame();
 			Game.GEM = 50;
 			Play.Run("send Max_up_script upgrade_maxup 0", "send Max_up_script upgrade_maxup 2", "send Max_up_script upgrade_maxup 0");
 
@@ -139,7 +139,7 @@ namespace Tests
 		[Fact]
 		public void BuffsComeFromAFinishedVideoOrGemsAndRunOut()
 		{
-			Start(d => d.BuffTime[1] = 9f);
+			NewGame(d => d.BuffTime[1] = 9f);
 			Game.GEM = 150;
 			DataStreamManager stream = DataStreamManager.instance;
 			Assert.True(stream.BuffBool[1]);
@@ -165,7 +165,7 @@ namespace Tests
 		[Fact]
 		public void BuffsDoubleGoldAndBonesSpeedUpSkillsAndOpenChests()
 		{
-			Start();
+			NewGame();
 			Play.Run("send Buff_Script tobuff 0", "send Buff_Script tobuff 1", "send Buff_Script tobuff 2",
 				"send Enemy1 HIT 100000", "send Enemy2 HIT 100000", "wait 2");
 
@@ -182,7 +182,7 @@ namespace Tests
 		[Fact]
 		public void QuestsPayGemsAndTwiceAfterTheVideo()
 		{
-			Start();
+			NewGame();
 			Play.Run("send Quest_Script QuestEnd 1", "wait 1.1");
 			Assert.Equal(0, Data.QuestLv[1]);
 			Assert.False(Quest_Script.instance.Red_Icon.activeSelf);
@@ -209,7 +209,7 @@ namespace Tests
 		[Fact]
 		public void ShopSellsStocksForGemsUpToTheirMaximum()
 		{
-			Start();
+			NewGame();
 			Game.GEM = 65;
 			Potion_Script shop = Potion_Script.instance;
 			Assert.True(shop.BTN_BUY[0].activeSelf && shop.BTN_RAIDTICKET_BUY.activeSelf);
@@ -232,7 +232,7 @@ namespace Tests
 		[Fact]
 		public void RewardedVideosPayOnlyWhenFinished()
 		{
-			Start();
+			NewGame();
 			string output = Play.Run("send Game_Script_UI Select_Bot 4", "send UnityAds_Cymelix ViewViedeo", "show SystemMessage10(Clone)",
 				"send UnityAds_Cymelix ViewViedeo_gem", "send UnityAds_Cymelix view_soulstone", "send UnityAds_Cymelix ViewViedeo_Potion",
 				"send UnityAds_Cymelix ViewViedeo_Dstone", "ad skipped", "send UnityAds_Cymelix ViewViedeo", "ad failed", "send UnityAds_Cymelix ViewViedeo_gem", "show");
@@ -256,7 +256,7 @@ namespace Tests
 		public void TapjoyCurrencyBecomesGemsAndIsSpentOnTheTapjoySide()
 		{
 			AndroidJavaObject.Calls.Clear();
-			Start();
+			NewGame();
 			string output = Play.Run("send Game_Script_UI Select_Bot 4", "send Game_Script_UI Select_Top_Shop 2", "wait 0.3", "send Tapjoy_Script ShowTapjoy", "show",
 				"send TapjoyManager currencyRequestSucceeded {\"currencyName\":\"gem\",\"amount\":5}",
 				"send TapjoyManager currencyRequestSucceeded {\"currencyName\":\"gem\",\"amount\":0}", "show SystemMessage9(Clone)",
@@ -278,7 +278,7 @@ namespace Tests
 		public void RebirthTradesTheFloorsForKeysAndHonorAndStartsOver()
 		{
 			IgaworksUnityAOS.IgaworksUnityPluginAOS.Calls.Clear();
-			Start(d => { d.ClearStage = 55; d.HeroLv[0] = 7; d.gem = 99; });
+			NewGame(d => { d.ClearStage = 55; d.HeroLv[0] = 7; d.gem = 99; });
 			string output = Play.Run("send Game_Script torebirth", "show Game_Script", "send Game_Script rebirth2x", "ad skipped",
 				"send Game_Script rebirth_unityads_view", "send Game_Script rebirth", "wait 0.1", "show Rebirth_Loading");
 
