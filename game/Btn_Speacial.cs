@@ -55,7 +55,7 @@ public class Btn_Speacial : MonoBehaviour
     void SetUI()
     {
         int SetLvNumb = 0;
-        bool UnlockNumb = false;
+        bool Unlocked = false;
 
         // A Type_ outside 0 to 4 leaves the level at 0 and the entry locked.
         switch (Type_)
@@ -64,55 +64,55 @@ public class Btn_Speacial : MonoBehaviour
                 SetLvNumb = DataManager.Instance.gameData.Sp_1[Numb];
                 if (DataManager.Instance.gameData.Sp_1_bool[Numb])
                 {
-                    UnlockNumb = true;
+                    Unlocked = true;
                 }
                 else
                 {
-                    UnlockNumb = false;
+                    Unlocked = false;
                 }
                 break;
             case 1:
                 SetLvNumb = DataManager.Instance.gameData.Sp_2[Numb];
                 if (DataManager.Instance.gameData.Sp_2_bool[Numb])
                 {
-                    UnlockNumb = true;
+                    Unlocked = true;
                 }
                 else
                 {
-                    UnlockNumb = false;
+                    Unlocked = false;
                 }
                 break;
             case 2:
                 SetLvNumb = DataManager.Instance.gameData.Sp_3[Numb];
                 if (DataManager.Instance.gameData.Sp_3_bool[Numb])
                 {
-                    UnlockNumb = true;
+                    Unlocked = true;
                 }
                 else
                 {
-                    UnlockNumb = false;
+                    Unlocked = false;
                 }
                 break;
             case 3:
                 SetLvNumb = DataManager.Instance.gameData.Sp_4[Numb];
                 if (DataManager.Instance.gameData.Sp_4_bool[Numb])
                 {
-                    UnlockNumb = true;
+                    Unlocked = true;
                 }
                 else
                 {
-                    UnlockNumb = false;
+                    Unlocked = false;
                 }
                 break;
             case 4:
                 SetLvNumb = DataManager.Instance.gameData.Sp_5[Numb];
                 if (DataManager.Instance.gameData.Sp_5_bool[Numb])
                 {
-                    UnlockNumb = true;
+                    Unlocked = true;
                 }
                 else
                 {
-                    UnlockNumb = false;
+                    Unlocked = false;
                 }
                 break;
         }
@@ -142,7 +142,7 @@ public class Btn_Speacial : MonoBehaviour
         // 맥스 레벨 만족 못했을 시
         if (SetLvNumb < DataBaseScript.instance.MAX_SPEACIAL_LV)
         {
-            if (UnlockNumb)
+            if (Unlocked)
             {
                 OB_LOCK.SetActive(false);
                 OB_LOCK_IMG.SetActive(false);

@@ -16,8 +16,8 @@ public class EffectManager : MonoBehaviour {
 	
 	public void SystemMessage(string S_M_String , int colornum)
 	{
-				GameObject AttackFX = Instantiate(SystemMessageOb[colornum]) as GameObject;		
-				AttackFX.SendMessage("SetLabelMessage" , S_M_String , SendMessageOptions.RequireReceiver);		
+				GameObject MessageOb = Instantiate(SystemMessageOb[colornum]) as GameObject;		
+				MessageOb.SendMessage("SetLabelMessage" , S_M_String , SendMessageOptions.RequireReceiver);		
 	}
 
 

@@ -33,8 +33,7 @@ public class HUDFPS : MonoBehaviour{
 		{
 			// display two fractional digits (f2 format)
 			float fps = accum/frames;
-			string format = System.String.Format("{0:F2} FPS",fps);
-			Label_Fps.text = format;
+			Label_Fps.text = System.String.Format("{0:F2} FPS",fps);
 			
 			if(fps < 10)
 				Label_Fps.color = Color.red;

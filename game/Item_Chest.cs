@@ -118,18 +118,18 @@ public class Item_Chest : MonoBehaviour
         for (int i = 0; i < gold_100; i++)
         {
             Vector3 RanXY = new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f), 0);
-            GameObject ItemDrop = Instantiate(InGame_ObjectManager.instance.Ob_GOLD[2], transform.position + RanXY, transform.rotation) as GameObject;
+            Instantiate(InGame_ObjectManager.instance.Ob_GOLD[2], transform.position + RanXY, transform.rotation);
         }
 
         for (int i = 0; i < gold_10; i++)
         {
             Vector3 RanXY = new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f), 0);
-            GameObject ItemDrop = Instantiate(InGame_ObjectManager.instance.Ob_GOLD[1], transform.position + RanXY, transform.rotation) as GameObject;
+            Instantiate(InGame_ObjectManager.instance.Ob_GOLD[1], transform.position + RanXY, transform.rotation);
         }
         for (int i = 0; i < gold_1; i++)
         {
             Vector3 RanXY = new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f), 0);
-            GameObject ItemDrop = Instantiate(InGame_ObjectManager.instance.Ob_GOLD[0], transform.position + RanXY, transform.rotation) as GameObject;
+            Instantiate(InGame_ObjectManager.instance.Ob_GOLD[0], transform.position + RanXY, transform.rotation);
         }
     }
 
@@ -138,39 +138,39 @@ public class Item_Chest : MonoBehaviour
         for (int i = 0; i < outgem; i++)
         {
             Vector3 RanXY = new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f), 0);
-            GameObject ItemDrop = Instantiate(InGame_ObjectManager.instance.Ob_GEM, transform.position + RanXY, transform.rotation) as GameObject;
+            Instantiate(InGame_ObjectManager.instance.Ob_GEM, transform.position + RanXY, transform.rotation);
         }
     }
 
     void DropItem_Gem_Passive()
     {
         Vector3 RanXY = new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f), 0);
-        GameObject ItemDrop = Instantiate(InGame_ObjectManager.instance.Ob_GEM, transform.position + RanXY, transform.rotation) as GameObject;
+        Instantiate(InGame_ObjectManager.instance.Ob_GEM, transform.position + RanXY, transform.rotation);
     }
 
     void DropItem_Heal()
     {
         Vector3 RanXY = new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f), 0);
-        GameObject ItemDrop = Instantiate(InGame_ObjectManager.instance.Ob_HEAL, transform.position + RanXY, transform.rotation) as GameObject;
+        Instantiate(InGame_ObjectManager.instance.Ob_HEAL, transform.position + RanXY, transform.rotation);
     }
 
     void DropItem_Potion()
     {
-        int RandomPosi = Random.Range(1, 6);
-        for (int i = 0; i < RandomPosi; i++)
+        int RandomCount = Random.Range(1, 6);
+        for (int i = 0; i < RandomCount; i++)
         {
             Vector3 RanXY = new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f), 0);
-            GameObject ItemDrop = Instantiate(InGame_ObjectManager.instance.Ob_POTION, transform.position + RanXY, transform.rotation) as GameObject;
+            Instantiate(InGame_ObjectManager.instance.Ob_POTION, transform.position + RanXY, transform.rotation);
         }
     }
 
     void DropItem_Soulstone()
     {
-        int RandomPosi = Random.Range(1, 4);
-        for (int i = 0; i < RandomPosi; i++)
+        int RandomCount = Random.Range(1, 4);
+        for (int i = 0; i < RandomCount; i++)
         {
             Vector3 RanXY = new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f), 0);
-            GameObject ItemDrop = Instantiate(InGame_ObjectManager.instance.Ob_SOULSTONE, transform.position + RanXY, transform.rotation) as GameObject;
+            Instantiate(InGame_ObjectManager.instance.Ob_SOULSTONE, transform.position + RanXY, transform.rotation);
         }
     }
 

@@ -25,7 +25,7 @@ public class Main_Vip : MonoBehaviour
     }
     void Start()
     {
-       CheckID();
+       SaveVersion();
     }
 
     void Update()
@@ -33,7 +33,7 @@ public class Main_Vip : MonoBehaviour
         
     }
 
-    private void CheckID()
+    private void SaveVersion()
     {
         PlayerPrefs.SetString("VERSION", Version);
     }

@@ -28,9 +28,7 @@ public class PlayerPrefsPro2 {
 			
 		ICryptoTransform ict = tdes.CreateEncryptor();
 		byte [] transformed = ict.TransformFinalBlock(jsonBytes, 0, jsonBytes.Length);
-		string str = System.Convert.ToBase64String(transformed);
-
-		return str;
+		return System.Convert.ToBase64String(transformed);
 	}
 
 	/// <summary>
@@ -40,8 +38,7 @@ public class PlayerPrefsPro2 {
 	/// <param name="key">Key.</param>
 	public static T GetClass_String<T>(string key , string IntoStringData_) 
 	{
-		string str = IntoStringData_;
-		byte[] str_byte = System.Convert.FromBase64String(str);
+		byte[] str_byte = System.Convert.FromBase64String(IntoStringData_);
 			
 		TripleDES tdes = new TripleDESCryptoServiceProvider();
 		tdes.Key = secret;

@@ -59,7 +59,7 @@ public class Potion_Boss_Script : MonoBehaviour
 
 
                 BAR_HP[i].value = (float)PlayerSc[i].HP / (float)PlayerSc[i].MaxHP;
-                BAR_HP_after[i].value = (float)AfterHp[i] / (float)PlayerSc[i].MaxHP;
+                BAR_HP_after[i].value = AfterHp[i] / (float)PlayerSc[i].MaxHP;
 
 
                 if (PlayerSc[i].HP == PlayerSc[i].MaxHP)

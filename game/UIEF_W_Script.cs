@@ -31,11 +31,11 @@ public class UIEF_W_Script : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Q_TEXTIMG") == 0)
         {
-            GameObject Effect_Summon_img = Instantiate(EffectManager.instance.System_Text_Passive[textnumb_]) as GameObject;
-            Effect_Summon_img.transform.parent = POS_EFFECT_PASSIVE[heronumbe_].transform;
-            Effect_Summon_img.SendMessage("SetText", data_string_, SendMessageOptions.RequireReceiver);
-            Effect_Summon_img.transform.localPosition = new Vector3(0.0f, 0.0f, 0);
-            Effect_Summon_img.transform.localScale = new Vector3(1f, 1f, 1f);
+            GameObject Text_Passive_Ob = Instantiate(EffectManager.instance.System_Text_Passive[textnumb_]) as GameObject;
+            Text_Passive_Ob.transform.parent = POS_EFFECT_PASSIVE[heronumbe_].transform;
+            Text_Passive_Ob.SendMessage("SetText", data_string_, SendMessageOptions.RequireReceiver);
+            Text_Passive_Ob.transform.localPosition = new Vector3(0.0f, 0.0f, 0);
+            Text_Passive_Ob.transform.localScale = new Vector3(1f, 1f, 1f);
         }
     }
 
@@ -43,11 +43,11 @@ public class UIEF_W_Script : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Q_TEXTIMG") == 0)
         {
-            GameObject Effect_Summon_img = Instantiate(EffectManager.instance.System_Text_Passive[textnumb_]) as GameObject;
-            Effect_Summon_img.transform.parent = POS_EFFECT_PASSIVE[heronumbe_].transform;
-            Effect_Summon_img.SendMessage("SetText", data_string_, SendMessageOptions.RequireReceiver);
-            Effect_Summon_img.transform.localPosition = new Vector3(0.0f, 0.0f, 0);
-            Effect_Summon_img.transform.localScale = new Vector3(1f, 1f, 1f);
+            GameObject Text_Passive_Ob = Instantiate(EffectManager.instance.System_Text_Passive[textnumb_]) as GameObject;
+            Text_Passive_Ob.transform.parent = POS_EFFECT_PASSIVE[heronumbe_].transform;
+            Text_Passive_Ob.SendMessage("SetText", data_string_, SendMessageOptions.RequireReceiver);
+            Text_Passive_Ob.transform.localPosition = new Vector3(0.0f, 0.0f, 0);
+            Text_Passive_Ob.transform.localScale = new Vector3(1f, 1f, 1f);
         }
     }
 
